@@ -1,4 +1,3 @@
-using EETCore.Model;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -163,12 +163,12 @@ namespace EASY
                     // On 80 mm paper the item text and the amount share one row. On 58 mm paper
                     // the amount moves to the next row so a long item text is not overwritten.
                     if (!tisk80mm) y = y + e.Graphics.MeasureString(item.Text, font5_plstik).Height;
-                    e.Graphics.DrawString("" + String.Format("{0:0.00}", 0) + " Kč", font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat3);
+                    e.Graphics.DrawString("" + String.Format("{0:0.00}", item.Cena) + " Kč", font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat3);
                     y = y + e.Graphics.MeasureString(s, font5_plstik).Height;
 
                     // An empty rate string is shown as "0%" so the rate column is never blank.
                     e.Graphics.DrawString(item.GetSazbaString == "" ? "0%" : item.GetSazbaString, font6_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat2);
-                    e.Graphics.DrawString(String.Format("{0:0.00}", 0) + " Kč", font6_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat3);
+                    e.Graphics.DrawString(String.Format("{0:0.00}", item.GetDph) + " Kč", font6_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat3);
                     y = y + e.Graphics.MeasureString(s, font6_plstik).Height;
                 }
                 else
@@ -181,7 +181,7 @@ namespace EASY
                         y = y + e.Graphics.MeasureString(item.Text, font5_plstik).Height;
                         e.Graphics.DrawString("•", font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat2);
                     }
-                    e.Graphics.DrawString("" + String.Format("{0:0.00}", 0) + " Kč", font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat3);
+                    e.Graphics.DrawString("" + String.Format("{0:0.00}", item.Cena) + " Kč", font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat3);
                     y = y + e.Graphics.MeasureString(s, font5_plstik).Height;
                 }
 
@@ -193,25 +193,25 @@ namespace EASY
 
             s = "Mezisoučet bez DPH:";
             e.Graphics.DrawString(s, font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat2);
-            s = "" + String.Format("{0:0.00}", 0) + " Kč";
+            s = "" + String.Format("{0:0.00}", forPrint.Zaklad_21 + forPrint.Zaklad_15 + forPrint.Zaklad_10) + " Kč";
             e.Graphics.DrawString(s, font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat3);
             y = y + e.Graphics.MeasureString(s, font5_plstik).Height;
 
             s = "DPH/TAX";
             e.Graphics.DrawString(s, font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat2);
-            s = "" + String.Format("{0:0.00}", 0) + " Kč";
+            s = "" + String.Format("{0:0.00}", forPrint.Dan_21 + forPrint.Dan_15 + forPrint.Dan_10) + " Kč";
             e.Graphics.DrawString(s, font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat3);
             y = y + e.Graphics.MeasureString(s, font5_plstik).Height;
             
             s = "Mezisoučet";
             e.Graphics.DrawString(s, font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat2);
-            s = "" + String.Format("{0:0.00}", 0) + " Kč";
+            s = "" + String.Format("{0:0.00}", forPrint.Celkem) + " Kč";
             e.Graphics.DrawString(s, font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat3);
             y = y + e.Graphics.MeasureString(s, font5_plstik).Height;
 
             // The VAT breakdown table is printed only when at least one item has a rate other than
             // zero. A receipt with only zero-rated items, or with no items, skips it.
-            if(forPrint.Items.FindIndex(pre => pre.Sazba != DPH.NUL) != -1) { // pokud je alespon jedna Sazba != NULOVA
+            if(forPrint.Items.FindIndex(pre => pre.Sazba != EASY.DPH.NUL) != -1) { // pokud je alespon jedna Sazba != NULOVA
 
                 // Drawing and measuring "\n" adds one blank line of font_title2 height as a
                 // spacer.
@@ -228,35 +228,35 @@ namespace EASY
 
                 // Rate rows always appear in the order 21%, 15%, 10%, 0%. Each row is printed only
                 // if at least one item carries that rate.
-                if (forPrint.Items.FindIndex(pre => pre.Sazba == DPH.DPH21) != -1)
+                if (forPrint.Items.FindIndex(pre => pre.Sazba == EASY.DPH.DPH21) != -1)
                 {
                     e.Graphics.DrawString("21%", font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat2);
-                    e.Graphics.DrawString("" + String.Format("{0:0.00}", 0) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 42, y, width, height), drawFormat2);
-                    e.Graphics.DrawString("" + String.Format("{0:0.00}", 0) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 115, y, width, height), drawFormat2);
+                    e.Graphics.DrawString("" + String.Format("{0:0.00}", forPrint.Zaklad_21) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 42, y, width, height), drawFormat2);
+                    e.Graphics.DrawString("" + String.Format("{0:0.00}", forPrint.Dan_21) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 115, y, width, height), drawFormat2);
                     y = y + e.Graphics.MeasureString(s, font5_plstik).Height;
                 }
 
-                if (forPrint.Items.FindIndex(pre => pre.Sazba == DPH.DPH15) != -1)
+                if (forPrint.Items.FindIndex(pre => pre.Sazba == EASY.DPH.DPH15) != -1)
                 {
                     e.Graphics.DrawString("15%", font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat2);
-                    e.Graphics.DrawString("" + String.Format("{0:0.00}", 0) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 42, y, width, height), drawFormat2);
-                    e.Graphics.DrawString("" + String.Format("{0:0.00}", 0) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 115, y, width, height), drawFormat2);
+                    e.Graphics.DrawString("" + String.Format("{0:0.00}", forPrint.Zaklad_15) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 42, y, width, height), drawFormat2);
+                    e.Graphics.DrawString("" + String.Format("{0:0.00}", forPrint.Dan_15) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 115, y, width, height), drawFormat2);
                     y = y + e.Graphics.MeasureString(s, font5_plstik).Height;
                 }
 
-                if (forPrint.Items.FindIndex(pre => pre.Sazba == DPH.DPH10) != -1)
+                if (forPrint.Items.FindIndex(pre => pre.Sazba == EASY.DPH.DPH10) != -1)
                 {
                     e.Graphics.DrawString("10%", font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat2);
-                    e.Graphics.DrawString("" + String.Format("{0:0.00}", 0) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 42, y, width, height), drawFormat2);
-                    e.Graphics.DrawString("" + String.Format("{0:0.00}", 0) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 115, y, width, height), drawFormat2);
+                    e.Graphics.DrawString("" + String.Format("{0:0.00}", forPrint.Zaklad_10) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 42, y, width, height), drawFormat2);
+                    e.Graphics.DrawString("" + String.Format("{0:0.00}", forPrint.Dan_10) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 115, y, width, height), drawFormat2);
                     y = y + e.Graphics.MeasureString(s, font5_plstik).Height;
                 }
 
-                if (forPrint.Items.FindIndex(pre => pre.Sazba == DPH.NUL) != -1)
+                if (forPrint.Items.FindIndex(pre => pre.Sazba == EASY.DPH.NUL) != -1)
                 {
                     // The zero-rate row has a base amount but no tax column.
                     e.Graphics.DrawString("0%", font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat2);
-                    e.Graphics.DrawString("" + String.Format("{0:0.00}", 0) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 42, y, width, height), drawFormat2);
+                    e.Graphics.DrawString("" + String.Format("{0:0.00}", forPrint.Zaklad_nepod_DPH) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 42, y, width, height), drawFormat2);
                     y = y + e.Graphics.MeasureString(s, font5_plstik).Height;
                 }
 

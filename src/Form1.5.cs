@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using MaterialSkin;
-using EasyDataCSV;
 using System.Net.Mail;
 using System.Drawing.Printing;
-using EASY.GraphControl;
 using System.Reflection.Emit;
 using System.Net.Cache;
 using System.Net.Http;
@@ -48,7 +46,7 @@ namespace EASY
             
             // The VAT table is printed only when at least one item has a non-zero rate. A receipt
             // whose items are all at DPH.NUL skips the whole table, including its 0% row.
-            if (forPrint.Items.FindIndex((OnReceipt pre) => pre.Sazba != DPH.NUL) != -1)
+            if (forPrint.Items.FindIndex((OnReceipt pre) => pre.Sazba != EASY.DPH.NUL) != -1)
             {
                 lineT = "\n"; e.Graphics.DrawString(lineT, fontMid, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontMid).Height;
 
@@ -62,37 +60,37 @@ namespace EASY
                 // height.
                 y += e.Graphics.MeasureString(lineT, fontSmallsx).Height;
 
-                if (forPrint.Items.FindIndex((OnReceipt pre) => pre.Sazba == DPH.DPH21) != -1)
+                if (forPrint.Items.FindIndex((OnReceipt pre) => pre.Sazba == EASY.DPH.DPH21) != -1)
                 {
                     e.Graphics.DrawString("21%", fontSmallsx, drawBrush, new RectangleF(x, y, width, height), formatLeft);
-                    e.Graphics.DrawString(String.Format("{0:0.00}", 0) + " Kč", fontSmallsx, drawBrush, new RectangleF(x + 42, y, width, height), formatLeft);
-                    e.Graphics.DrawString(String.Format("{0:0.00}", 0) + " Kč", fontSmallsx, drawBrush, new RectangleF(x + 115, y, width, height), formatLeft);
+                    e.Graphics.DrawString(String.Format("{0:0.00}", forPrint.Zaklad_21) + " Kč", fontSmallsx, drawBrush, new RectangleF(x + 42, y, width, height), formatLeft);
+                    e.Graphics.DrawString(String.Format("{0:0.00}", forPrint.Dan_21) + " Kč", fontSmallsx, drawBrush, new RectangleF(x + 115, y, width, height), formatLeft);
                     y += e.Graphics.MeasureString(lineT, fontSmallsx).Height;
                 }
 
-                if (forPrint.Items.FindIndex((OnReceipt pre) => pre.Sazba == DPH.DPH15) != -1)
+                if (forPrint.Items.FindIndex((OnReceipt pre) => pre.Sazba == EASY.DPH.DPH15) != -1)
                 {
                     e.Graphics.DrawString("15%", fontSmallsx, drawBrush, new RectangleF(x, y, width, height), formatLeft);
-                    e.Graphics.DrawString(String.Format("{0:0.00}", 0) + " Kč", fontSmallsx, drawBrush, new RectangleF(x + 42, y, width, height), formatLeft);
-                    e.Graphics.DrawString(String.Format("{0:0.00}", 0) + " Kč", fontSmallsx, drawBrush, new RectangleF(x + 115, y, width, height), formatLeft);
+                    e.Graphics.DrawString(String.Format("{0:0.00}", forPrint.Zaklad_15) + " Kč", fontSmallsx, drawBrush, new RectangleF(x + 42, y, width, height), formatLeft);
+                    e.Graphics.DrawString(String.Format("{0:0.00}", forPrint.Dan_15) + " Kč", fontSmallsx, drawBrush, new RectangleF(x + 115, y, width, height), formatLeft);
                     y += e.Graphics.MeasureString(lineT, fontSmallsx).Height;
 
                 }
 
-                if (forPrint.Items.FindIndex((OnReceipt pre) => pre.Sazba == DPH.DPH10) != -1)
+                if (forPrint.Items.FindIndex((OnReceipt pre) => pre.Sazba == EASY.DPH.DPH10) != -1)
                 {
                     e.Graphics.DrawString("10%", fontSmallsx, drawBrush, new RectangleF(x, y, width, height), formatLeft);
-                    e.Graphics.DrawString(String.Format("{0:0.00}", 0) + " Kč", fontSmallsx, drawBrush, new RectangleF(x + 42, y, width, height), formatLeft);
-                    e.Graphics.DrawString(String.Format("{0:0.00}", 0) + " Kč", fontSmallsx, drawBrush, new RectangleF(x + 115, y, width, height), formatLeft);
+                    e.Graphics.DrawString(String.Format("{0:0.00}", forPrint.Zaklad_10) + " Kč", fontSmallsx, drawBrush, new RectangleF(x + 42, y, width, height), formatLeft);
+                    e.Graphics.DrawString(String.Format("{0:0.00}", forPrint.Dan_10) + " Kč", fontSmallsx, drawBrush, new RectangleF(x + 115, y, width, height), formatLeft);
                     y += e.Graphics.MeasureString(lineT, fontSmallsx).Height;
                 }
 
                 // The 0% row appears only inside the table above, so it prints only for mixed
                 // receipts that also carry a taxed item. It has no tax column, only a base.
-                if (forPrint.Items.FindIndex((OnReceipt pre) => pre.Sazba == DPH.NUL) != -1)
+                if (forPrint.Items.FindIndex((OnReceipt pre) => pre.Sazba == EASY.DPH.NUL) != -1)
                 {
                     e.Graphics.DrawString("0%", fontSmallsx, drawBrush, new RectangleF(x, y, width, height), formatLeft);
-                    e.Graphics.DrawString(String.Format("{0:0.00}", 0) + " Kč", fontSmallsx, drawBrush, new RectangleF(x + 42, y, width, height), formatLeft);
+                    e.Graphics.DrawString(String.Format("{0:0.00}", forPrint.Zaklad_nepod_DPH) + " Kč", fontSmallsx, drawBrush, new RectangleF(x + 42, y, width, height), formatLeft);
                     y += e.Graphics.MeasureString(lineT, fontSmallsx).Height;
 
                 }
@@ -100,7 +98,7 @@ namespace EASY
 
             lineT = (UZKA ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐"); e.Graphics.DrawString(lineT, fontMid, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontMid).Height;
             lineT = "CELKEM"; e.Graphics.DrawString(lineT, fontMid, drawBrush, new RectangleF(x, y, width, height), formatLeft);
-            lineT = String.Format("{0:0.00}", 0) + " Kč"; e.Graphics.DrawString(lineT, fontMid, drawBrush, new RectangleF(x, y, width, height), formatRight); y += e.Graphics.MeasureString(lineT, fontMid).Height;
+            lineT = String.Format("{0:0.00}", forPrint.Celkem) + " Kč"; e.Graphics.DrawString(lineT, fontMid, drawBrush, new RectangleF(x, y, width, height), formatRight); y += e.Graphics.MeasureString(lineT, fontMid).Height;
             lineT = (UZKA ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐"); e.Graphics.DrawString(lineT, fontMid, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontMid).Height;
             lineT = forPrint.Setting_TEXT;
             if (lineT != null && lineT != "")
@@ -393,7 +391,11 @@ namespace EASY
 
         private void button26_Click(object sender, EventArgs e)
         {
-
+            if (recycleReceipt != null && MessageForm("Opravdu smazat zobrazené účtenky?") == DialogResult.OK)
+            {
+                recycleReceipt();
+                SaveKasa();
+            }
         }
 
         private void panel3_Paint(object sender, PaintEventArgs e)

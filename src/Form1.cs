@@ -17,8 +17,6 @@ namespace EASY
 {
     public partial class Form1 : Form
     {
-        delegate void Pagination(int page,string direct);
-        delegate void RecycleReceipt(Recycle item,XElement paragon);
 
         /// <summary>
         /// Issues the current receipt. Sales records and the stored receipt are written before the
@@ -130,7 +128,7 @@ namespace EASY
                         
                     pdiag.Document = pdoc;
                         
-                    pdoc.PrintPage += (s, ev) => PrintReceipt(s,ev);
+                    pdoc.PrintPage += (s, ev) => { if (modulValue == null) PrintReceipt(s, ev); else PrintModulReceipt(s, ev); };
                         
                     PrintDocument(pdiag,pdoc);
                 }
@@ -434,6 +432,7 @@ namespace EASY
 
         protected override void OnClosing(CancelEventArgs e)
         {
+            SaveKasa();
         }
       
         private void bunifuImageButton1_Click(object sender, EventArgs e)

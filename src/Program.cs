@@ -284,6 +284,10 @@ namespace EASY
 
         private void SaveKasa()
         {
+            Uloz("pokladna", pokladna);
+            Uloz("trzby", trzby);
+            Uloz("kategorie", kategorie);
+            Uloz("funkce", funkce);
         }
 
         private void ZobrazitUctenku(string ID, string type)

@@ -270,6 +270,7 @@ namespace EASY
         /// <summary>
         /// Certifikát p12, použitý pro odesílání dat.
         /// </summary>
+        [NonSerialized]
         private X509Certificate2 cert;
 
         /// <summary>
