@@ -68,7 +68,7 @@ namespace EASY
             {
                 // A duplicate ID leaves the list untouched and only the message reports the
                 // refusal. Callers learn the outcome from the returned text alone.
-                kategorie.Add(new Box(id, nazev, bg, fg, 0));
+                kategorie.Add(new Box(id, nazev, bg, fg, stitek));
                 return "Kategorie byla vytvořena.";
             }
         }

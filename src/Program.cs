@@ -102,9 +102,8 @@ namespace EASY
             if (receipt.SOAP() != null)
             {
                 uctenka_labelrezim.Visible = true;
-                // The mode text comes from the current settings, not from the receipt itself, so
-                // an old receipt shows today's mode.
-                uctenka_labelrezim.Text = settingsUSE.ZJEDNODUSENY_REZIM ? "Evidování ve zjednodušeném režimu." : "Evidování v běžném režimu.";
+                // The mode text comes from the receipt itself, as on its print.
+                uctenka_labelrezim.Text = receipt.SOAP().REZIM ? "Evidování ve zjednodušeném režimu." : "Evidování v běžném režimu.";
             }
             else
                 uctenka_labelrezim.Visible = false;
@@ -536,20 +535,12 @@ namespace EASY
                     button1.Click += new EventHandler(tlacitka_Click);
                     panel15.Controls.Add(button1);
 
-                    // The column advances after every matching button, using the index over all
-                    // buttons rather than only the matching ones, so the wrapping to a new row
-                    // depends on where the buttons sit in the whole list.
-                    if ((i + 1) % 3 != 0)
-                        itemcounter++;
-                    else if ((i + 1) % 3 == 0)
+                    // Three to a row, counted by the buttons placed.
+                    itemcounter++;
+                    if (itemcounter == 3)
                     {
-                        if ((itemcounter + 1) % 3 == 0)
-                        {
-                            rowcounter++;
-                            itemcounter = 0;
-                        }
-                        else
-                            itemcounter++;
+                        rowcounter++;
+                        itemcounter = 0;
                     }
                 }
             }
@@ -602,15 +593,6 @@ namespace EASY
                     return;
                 }
 
-                // This keeps the running total at or below 99,999,999.99 Kč, matching the message
-                // text. The price checked is the button's configured price, even when the
-                // calculator later supplies a different value.
-                if (receipt.Sum(pre => pre.Cena) + vybraneTlacitko.Cena > 9.999999999E+7)
-                {
-                    Message message = new Message("Tržba je nad limit 99.999.999,99 Kč");
-                    message.ShowDialog(this);
-                    return;
-                }
                 if (vybraneTlacitko.Kalkulacka)
                 {
                     Kalkulacka calculatorDialog = new Kalkulacka();
@@ -622,6 +604,15 @@ namespace EASY
                 }
                 else
                     cenaPolozky = vybraneTlacitko.Cena;
+
+                // This keeps the running total at or below 99,999,999.99 Kč, matching the message
+                // text. The price checked is the one added, also when the calculator gave it.
+                if (receipt.Sum(pre => pre.Cena) + cenaPolozky > 9.999999999E+7)
+                {
+                    Message message = new Message("Tržba je nad limit 99.999.999,99 Kč");
+                    message.ShowDialog(this);
+                    return;
+                }
 
                 dphPolozky = vybraneTlacitko.Sazba;
 

@@ -28,6 +28,7 @@ namespace EASY.Tests
         /// <summary>Dialogs that no step expected: closed with Cancel.</summary>
         public static readonly List<string> Unexpected = new List<string>();
         private static DateTime unexpectedSince;
+        private static Exception stepError;
 
         static Ui()
         {
@@ -53,10 +54,11 @@ namespace EASY.Tests
             {
                 steps.Clear();
                 Unexpected.Clear();
+                stepError = null;
                 foreach (Action<Form> a in answers) steps.Enqueue(a);
                 try { action(); Application.DoEvents(); }
                 catch (Exception e) { error = e; }
-                finally { done.Set(); }
+                finally { error = error ?? stepError; done.Set(); }
             });
             if (!done.Wait(TimeSpan.FromSeconds(120)))
                 throw new TimeoutException("UI thread hangs");
@@ -82,7 +84,17 @@ namespace EASY.Tests
             }
             handled.Add(form);
             Seen.Add(TextOf(form));
-            steps.Dequeue()(form);
+            // Out of the timer's tick, so that a dialog the step opens gets its own tick.
+            Action<Form> step = steps.Dequeue();
+            form.BeginInvoke(new Action(() =>
+            {
+                try { step(form); }
+                catch (Exception e)
+                {
+                    stepError = stepError ?? e;
+                    form.DialogResult = DialogResult.Cancel;
+                }
+            }));
         }
 
         /// <summary>The text a dialog shows (the project's Message, or a MessageBox).</summary>
@@ -185,8 +197,35 @@ namespace EASY.Tests
         protected Form1 Start(string[] args = null)
         {
             Form1 form = null;
-            Ui.Run(() => form = new Form1(args));
+            Ui.Run(() => { form = new Form1(args); form.Show(); });
             return form;
+        }
+
+        /// <summary>A shop that pays VAT, settings complete for keyed sales.</summary>
+        protected Form1 Payer()
+        {
+            Form1 form = Start();
+            Settings settings = Ui.Field<Settings>(form, "settingsUSE");
+            settings.HEADER = "Obchod U Lípy";
+            settings.PLATCEDPH = true;
+            return form;
+        }
+
+        /// <summary>Keys a price, an optional rate key, and adds the item with Space.</summary>
+        protected static void Sell(Form1 form, string digits, Keys rate = Keys.None, params Action<Form>[] answers)
+        {
+            Ui.Run(() =>
+            {
+                Ui.Keys(form, digits);
+                if (rate != Keys.None) Ui.Key(form, rate);
+                Ui.Key(form, Keys.Space);
+            }, answers);
+        }
+
+        /// <summary>Issues the receipt with button18 (no question).</summary>
+        protected static void Issue(Form1 form, params Action<Form>[] answers)
+        {
+            Ui.Run(() => Ui.Click(Ui.Get<Button>(form, "button18")), answers);
         }
 
         /// <summary>Waits for the given number of new PDFs and returns their text, oldest first.</summary>
@@ -228,7 +267,7 @@ namespace EASY.Tests
             Assert.Matches(@"(?<![\d.,])" + System.Text.RegularExpressions.Regex.Escape(string.Format("{0:0.00}", value)) + @"(?![\d])", pdf);
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             Ui.Run(() =>
             {
