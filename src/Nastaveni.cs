@@ -175,7 +175,7 @@ namespace EASY
             //
             x = 310; y = 12;
             checkBoxPLATCEDPH = Volba("PLATCEDPH", "Plátce DPH", x, y);
-            checkBoxDPHPLUS = Volba("DPHPLUS", "Přihlášen na EP+", x, y += 26);
+            checkBoxDPHPLUS = Volba("DPHPLUS", "Ceny zadávány bez DPH", x, y += 26);
             checkBoxZJEDNODUSENY_REZIM = Volba("ZJEDNODUSENY_REZIM", "Zjednodušený režim (offline)", x, y += 26);
             checkBoxTISK80MM = Volba("TISK80MM", "Tisk na šířku 80 mm (jinak 58 mm)", x, y += 26);
             checkBoxPOUZITCERT = Volba("POUZITCERT", "Odesílat tržby s certifikátem", x, y += 26);

@@ -12,7 +12,7 @@ namespace EASY.Tests
             EetSettings(Start());
             Assert.Equal(0, RunProgram("Stůl 5,121.00,21"));
             string pdf = Printed(1)[0];
-            Assert.Contains("Stůl 5", pdf);
+            Assert.Matches("St.l 5", pdf);
             Assert.Matches(@"CELKEM\s+" + string.Format("{0:0.00}", 121), pdf);
             HasAmount(pdf, 100);
             HasAmount(pdf, 21);

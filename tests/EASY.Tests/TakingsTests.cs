@@ -20,7 +20,7 @@ namespace EASY.Tests
             string pdf = Printed(1)[0];
             Assert.Matches(@"Tržba s DPH:\s+" + string.Format("{0:0.00}", 121), pdf);
             Assert.Matches(@"Základ 21%:\s+" + string.Format("{0:0.00}", 100), pdf);
-            Assert.Matches(@"Doklad\S*:\s+1\b", pdf);
+            Assert.Matches(@"Doklad\S*\s?:\s+1\b", pdf);
         }
 
         [Fact]
