@@ -64,7 +64,7 @@ namespace EASY
         {
             string name = textBoxProfileNAME.Text.Trim();
             if (name == "") { new Message("Zadejte název profilu!").ShowDialog(this); return; }
-            if (name == "Administrator" || profiles.Exists(p => p.NAME == name))
+            if (profiles.Exists(p => p.NAME == name))
             {
                 new Message("Profil s tímto názvem již existuje!").ShowDialog(this); return;
             }
