@@ -7,7 +7,7 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all
 export EASY_EET_URL="${EASY_EET_URL:-http://127.0.0.1:8765/eet/}"
 
-if ! lpstat -r >/dev/null 2>&1; then
+if ! [ "$(LC_ALL=C lpstat -r 2>/dev/null)" = "scheduler is running" ]; then
     (cupsd || /usr/sbin/cupsd) >/dev/null 2>&1
     sleep 1
 fi
