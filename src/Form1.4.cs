@@ -454,11 +454,12 @@ namespace EASY
             e.Graphics.DrawString(s, font_title2, drawBrush, new RectangleF(x, y, width, height), drawFormat);
             y = y + e.Graphics.MeasureString(s, font_title2).Height;
 
-            e.Graphics.DrawString("Požadavek se nepovedlo zpracovat! Pravděpodobně budou zadané hodnoty například DIČ špatně zadané. Hlášku najdete níže!", font_title2, drawBrush, new RectangleF(x, y, width, height), drawFormat2);
-            y = y + e.Graphics.MeasureString("CHYBA", font_title2).Height;
+            s = "Požadavek se nepovedlo zpracovat! Pravděpodobně budou zadané hodnoty například DIČ špatně zadané. Hlášku najdete níže!";
+            e.Graphics.DrawString(s, font_title2, drawBrush, new RectangleF(x, y, width, height), drawFormat2);
+            // Both paragraphs wrap, so each is measured in the width it is drawn in.
+            y = y + e.Graphics.MeasureString(s, font_title2, (int)width).Height;
             e.Graphics.DrawString(modulerrorblack, font_title2, drawBrush, new RectangleF(x, y, width, height), drawFormat2);
-            // The stored message is measured without a width, so y moves by its unwrapped height.
-            y = y + e.Graphics.MeasureString(modulerrorblack, font_title2).Height;
+            y = y + e.Graphics.MeasureString(modulerrorblack, font_title2, (int)width).Height;
 
 
             s = tisk80mm ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐";

@@ -210,6 +210,8 @@ namespace EASY
             switch (sort)
             {
                 case Sort.ALL:
+                // Issued receipts are never registered with EET, so NOEET shows them all.
+                case Sort.NOEET:
                     // For ALL, the count comes from the register, while STORNO counts the filtered
                     // list. The loop indexes list with count, so both must agree.
                     count = pokladna.VystaveneUctenky_Count();
@@ -391,7 +393,7 @@ namespace EASY
 
         private void button26_Click(object sender, EventArgs e)
         {
-            if (recycleReceipt != null && MessageForm("Opravdu smazat zobrazené účtenky?") == DialogResult.OK)
+            if (recycleReceipt != null && MessageForm("Opravdu smazat všechny " + label20.Text.ToLower() + "?") == DialogResult.OK)
             {
                 recycleReceipt();
                 SaveKasa();

@@ -57,6 +57,8 @@ namespace EASY
 
         private void Kategorie_F1()
         {
+            // From the history or takings screen the preview goes back to the open receipt first.
+            if (materialTabControl1.SelectedIndex > 1) ResetTabs();
             materialTabControl1.SelectedIndex = 1;
             label_kategorie.Text = kategorie.Oznaceno;
             Vypis();
@@ -65,6 +67,8 @@ namespace EASY
         private void Manazer_F2()
         {
             materialTabControl1.SelectedIndex = 2;
+            button21.Enabled = button22.Enabled = true;
+            button19.Enabled = button23.Enabled = button24.Enabled = false;
             pagination = null;
             recycleReceipt = null;
             label20.Text = "";
@@ -78,6 +82,7 @@ namespace EASY
 
         private void PridatText_F4()
         {
+            if (materialTabControl1.SelectedIndex > 1) ResetTabs();
             materialTabControl1.SelectedIndex = 0;
             button27_Click(button27, EventArgs.Empty);
         }

@@ -470,19 +470,19 @@ namespace EASY
         }
 
         /// <summary>
-        /// The page buttons call whichever pagination delegate was chosen last. It must have been
-        /// set by button21 or button22 first.
+        /// The page buttons call whichever pagination delegate was chosen last. With no list chosen
+        /// by button21 or button22 they do nothing.
         /// </summary>
         private void button15_Click_1(object sender, EventArgs e)
         {
-            pagination.Invoke(page,"LEFT");
+            if (pagination != null) pagination.Invoke(page,"LEFT");
         }
 
        
 
         private void button16_Click(object sender, EventArgs e)
         {
-            pagination.Invoke(page,"RIGHT");
+            if (pagination != null) pagination.Invoke(page,"RIGHT");
         }
 
         private void button19_Click(object sender, EventArgs e)

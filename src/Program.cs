@@ -128,6 +128,7 @@ namespace EASY
 
             // The FIK line is shown only when a SOAP record exists and has no error. It stays
             // hidden when both FIK and CHYBA are empty strings.
+            uctenka_labelzobraz.Visible = false;
             if (receipt.SOAP() != null && (receipt.SOAP().CHYBA == ""|| receipt.SOAP().CHYBA == null))
             {
                 if (receipt.SOAP().FIK == "" && receipt.SOAP().CHYBA == "") { }
@@ -287,6 +288,7 @@ namespace EASY
             Uloz("trzby", trzby);
             Uloz("kategorie", kategorie);
             Uloz("funkce", funkce);
+            Uloz("settings", settingsUSE);
         }
 
         private void ZobrazitUctenku(string ID, string type)

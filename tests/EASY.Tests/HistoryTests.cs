@@ -27,6 +27,7 @@ namespace EASY.Tests
         public void HistoryPagesNewestFirstShowsAndReprintsAReceipt()
         {
             Form1 form = SixReceipts();
+            Ui.Run(() => { Ui.Click(Ui.Get<Button>(form, "button22")); Ui.Click(Ui.Get<Button>(form, "button24")); Ui.Click(Ui.Get<Button>(form, "button21")); });
             Assert.Equal(new[] { 60, 50, 40, 30, 20 }.Select(v => string.Format("{0:0.00} Kč", v)), Rows(form));
             Assert.Equal("6", Ui.Get<Label>(form, "label10").Text);
 
@@ -41,6 +42,10 @@ namespace EASY.Tests
             Assert.Equal("Číslo účtenky: P-1/1", Ui.Get<Label>(form, "uctenka_label10").Text);
             Assert.Single(Ui.Get<Panel>(form, "panel9").Controls);
             HasAmount(Printed(1)[0], 10);
+
+            Ui.Run(() => Ui.Key(form, Keys.F1));
+            Assert.Equal("Číslo účtenky: KOD-pocet/cislo", Ui.Get<Label>(form, "uctenka_label10").Text);
+            Assert.Empty(Ui.Get<Panel>(form, "panel9").Controls);
         }
 
         [Fact]
@@ -70,9 +75,18 @@ namespace EASY.Tests
             Ui.Run(() => Ui.Click(recycle), Ui.Cancel);
             Assert.Equal(6, Ui.Field<Pokladna>(form, "pokladna").VystaveneUctenky_Count());
 
-            Ui.Run(() => Ui.Click(recycle), Ui.OkOn("smazat"));
+            Ui.Run(() => Ui.Click(recycle), Ui.OkOn("smazat všechny vystavené účtenky"));
             Assert.Empty(Ui.Get<Panel>(form, "panel22").Controls);
+            Ui.Run(() => { Ui.Click(Ui.Get<Button>(form, "button15")); Ui.Click(Ui.Get<Button>(form, "button16")); });
             Assert.Equal(0, Ui.Field<Pokladna>(Start(), "pokladna").VystaveneUctenky_Count());
+
+            Sell(form, "70");
+            Issue(form);
+            Printed(1);
+            Ui.Run(() => Ui.Key(form, Keys.F2));
+            Assert.True(Ui.Get<Button>(form, "button21").Enabled);
+            Ui.Run(() => Ui.Click(Ui.Get<Button>(form, "button21")));
+            Assert.Equal(new[] { string.Format("{0:0.00} Kč", 70) }, Rows(form));
         }
     }
 }

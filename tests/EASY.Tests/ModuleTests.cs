@@ -35,7 +35,8 @@ namespace EASY.Tests
         {
             EetSettings(Start(), "CZ12");
             Assert.Equal(0, RunProgram("Stůl 5,121.00,21"));
-            Assert.Contains("Neplatny format DIC", Printed(1)[0]);
+            // The intro, the server's error and the footer follow each other, none printed over another.
+            Assert.Matches("(?s)najdete.*<eet:Odpoved>.*Neplatny format DIC.*EET modul EASY", Printed(1)[0]);
         }
 
         [Fact]

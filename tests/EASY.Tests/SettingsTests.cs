@@ -78,6 +78,12 @@ namespace EASY.Tests
             Assert.Equal("Profil: Jana", Ui.Get<Label>(form, "uctenka_profil").Text);
             Assert.Equal("777 123 456", Ui.Get<Label>(form, "uctenka_label5").Text);
 
+            Ui.Run(() => Ui.Click(Ui.Get<Control>(form, "bunifuImageButton1")), Ui.Ok);
+            form = Start();
+            login = Ui.Get<Button>(form, "button5");
+            Assert.Equal("Jana", login.Text);
+            Assert.False(Ui.Get<Button>(form, "button2").Visible);
+
             Ui.Run(() => Ui.Click(login), f =>
             {
                 Ui.Get<ComboBox>(f, "comboBoxProfil").SelectedItem = "Administrator";
