@@ -149,6 +149,9 @@ namespace EASY
         /// </summary>
         private void PridatNaUctenku_SPACE()
         {
+            // From the history or takings screen the preview goes back to the open receipt first;
+            // the keyed price, rate and text are kept.
+            if (materialTabControl1.SelectedIndex > 1) { SetLabelReceipt(); VykreslitPolozkyUctenka(receipt); }
             materialTabControl1.SelectedIndex = 0;
             // The loop body always returns, so this acts as a single check: open settings and add
             // nothing.
@@ -1016,6 +1019,7 @@ namespace EASY
             }
 
             uctenka_labelzobraz.Visible = false;
+            uctenka_labelzobraz.Text = "";
             RefreshUctenka();
 
 

@@ -127,8 +127,9 @@ namespace EASY
 
 
             // The FIK line is shown only when a SOAP record exists and has no error. It stays
-            // hidden when both FIK and CHYBA are empty strings.
+            // hidden and empty when both FIK and CHYBA are empty strings.
             uctenka_labelzobraz.Visible = false;
+            uctenka_labelzobraz.Text = "";
             if (receipt.SOAP() != null && (receipt.SOAP().CHYBA == ""|| receipt.SOAP().CHYBA == null))
             {
                 if (receipt.SOAP().FIK == "" && receipt.SOAP().CHYBA == "") { }

@@ -46,6 +46,11 @@ namespace EASY.Tests
             Ui.Run(() => Ui.Key(form, Keys.F1));
             Assert.Equal("Číslo účtenky: KOD-pocet/cislo", Ui.Get<Label>(form, "uctenka_label10").Text);
             Assert.Empty(Ui.Get<Panel>(form, "panel9").Controls);
+
+            Ui.Run(() => { Ui.Key(form, Keys.F2); Ui.Click(Ui.Get<Button>(form, "button21")); Ui.Click(Ui.Get<Panel>(form, "panel22").Controls[0]); });
+            Sell(form, "50");
+            Assert.Equal("Číslo účtenky: KOD-pocet/cislo", Ui.Get<Label>(form, "uctenka_label10").Text);
+            Assert.Equal(string.Format("{0:0.00} Kč", 50), Ui.Get<Label>(form, "uctenka_celkem").Text);
         }
 
         [Fact]

@@ -18,7 +18,8 @@ namespace EASY.Tests
             HasAmount(pdf, 21);
             Receipt receipt = Ui.Field<Pokladna>(Start(), "pokladna").EvidovaneUctenky_Uctenka();
             Assert.Equal(121, receipt.Celkem);
-            Assert.Contains("FIK:" + receipt.SOAP().FIK, Regex.Replace(pdf, @"\s", ""));
+            // pdftotext drops the "ff" ligature of the printed font.
+            Assert.Contains("FIK:" + receipt.SOAP().FIK.Replace("ff", ""), Regex.Replace(pdf, @"\s", ""));
         }
 
         [Fact]
