@@ -28,8 +28,9 @@ namespace EASY
             int index;
 
             // A category row is keyed by IDkategorie together with Prefix, so the same category
-            // under two prefixes is kept as two rows.
-            index = seznam.FindIndex(pre => pre.IDkategorie.Equals(idkategorie) && pre.Prefix == prefix);
+            // under two prefixes is kept as two rows. A null ID is looked up as the empty string
+            // that TrzbaPolozka stores for it.
+            index = seznam.FindIndex(pre => pre.IDkategorie.Equals(idkategorie ?? "") && pre.Prefix == prefix);
 
             if (index == -1)
             {
@@ -49,7 +50,7 @@ namespace EASY
         {
             int index;
 
-            index = seznam.FindIndex(pre => pre.IDkategorie.Equals(idkategorie) && pre.Prefix == prefix);
+            index = seznam.FindIndex(pre => pre.IDkategorie.Equals(idkategorie ?? "") && pre.Prefix == prefix);
 
             if (index >= 0)
             {

@@ -863,9 +863,10 @@ namespace EASY
                 // to the end of the closing tag. For example, start 100 and closing tag at 300
                 // give length 214.
                 lenght = (message.IndexOf("</eet:Odpoved>"))-start+14;
-                // A reply without a FIK stores the whole Odpoved element as the error text, so the
-                // caller sees a non-empty error and an empty FIK.
-                rec.SOAP().SetFIK("", message.Substring(start, lenght));
+                // A reply without a FIK stores the whole Odpoved element as the error text, or the
+                // whole reply when it has no Odpoved element (a fault or a gateway's error page),
+                // so the caller sees a non-empty error and an empty FIK.
+                rec.SOAP().SetFIK("", start == -1 ? message : message.Substring(start, lenght));
                 m = new Message("Chybová odpověď!");
                 m.ShowDialog(this);
                

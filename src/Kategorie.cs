@@ -168,9 +168,10 @@ namespace EASY
                 // Buttons of the category are removed first so that no button is left pointing at
                 // a category ID that no longer exists.
                 tlacitka.RemoveAll(pre => pre.IDKategorie.Equals(id));
-                // The marked filter ID is not changed here, so it can still name the deleted
-                // category.
                 kategorie.RemoveAll(pre => pre.ID.Equals(id));
+                // A deleted marked category passes the mark to the first remaining one, so
+                // Oznaceno never names a missing category.
+                if (oznaceno.Equals(id)) oznaceno = kategorie.Count > 0 ? kategorie[0].ID : "";
                 return "Kategorie byla smazána.";
             }
             else

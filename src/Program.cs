@@ -357,10 +357,11 @@ namespace EASY
 
                         // A receipt that was never registered, or whose registration failed, is
                         // cancelled only locally with no message to the tax service. Calling
-                        // SOAP() twice here assumes it returns the same object each time.
+                        // SOAP() twice here assumes it returns the same object each time; a
+                        // receipt without a SOAP record has no cancellation time or response.
                         if (receipt.SOAP() == null || receipt.SOAP().EVIDOVANO == Evidovano.FAIL)
                         {
-                            receipt.SOAP().Stornovat();
+                            receipt.SOAP()?.Stornovat();
                             receipt.Storno("Tržba nebyla evidována a následně stornována");
                             foreach (OnReceipt item in receipt.Items)
                             {
@@ -373,7 +374,7 @@ namespace EASY
                                 }
                             }
 
-                            MessageBox.Show(receipt.SOAP().ODPOVEDSTORNO);
+                            MessageBox.Show(receipt.SOAP()?.ODPOVEDSTORNO);
                         }
                         else
                         {

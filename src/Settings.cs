@@ -261,10 +261,10 @@ namespace EASY
         /// <returns></returns>
         public Boolean Role()
         {
-            // Only the empty, null or "Administrator" profile counts as the administrator.
-            // ADMINMOD on a profile is not consulted here.
+            // The empty, null or "Administrator" profile is the administrator; a named profile
+            // has the role when its ADMINMOD is set.
             if (PROFILUSE == "" || PROFILUSE == null || PROFILUSE == "Administrator") return true;
-            return false;
+            return PROFILES.Find(pre => pre.NAME.Equals(PROFILUSE))?.ADMINMOD == true;
         }
 
         /// <summary>

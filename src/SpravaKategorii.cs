@@ -141,11 +141,7 @@ namespace EASY
                 return;
             }
             if (Zprava("Kategorie „" + k.NazevKategorie + "“ bude smazána i s tlačítky!") != DialogResult.OK) return;
-            string text = kategorie.DeleteKategorie(k.ID);
-            // Form1 reads kategorie.Oznaceno, so the marked category must exist.
-            if (kategorie.OznacenoID == k.ID)
-                kategorie.OznacitKategorii(kategorie.SeznamKategorie[0].ID);
-            Zprava(text);
+            Zprava(kategorie.DeleteKategorie(k.ID));
             NacistKategorie(null);
         }
 

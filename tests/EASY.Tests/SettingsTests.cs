@@ -54,6 +54,9 @@ namespace EASY.Tests
                 Ui.Get<TextBox>(f, "textBoxProfilePASS").Text = "1234";
                 Ui.Get<TextBox>(f, "textBoxProfileTEL").Text = "777 123 456";
                 Ui.Click(Ui.Get<Button>(f, "buttonProfileAdd"));
+                Ui.Get<TextBox>(f, "textBoxProfileNAME").Text = "Vedoucí";
+                Ui.Get<CheckBox>(f, "checkBoxProfileADMINMOD").Checked = true;
+                Ui.Click(Ui.Get<Button>(f, "buttonProfileAdd"));
                 Ui.Ok(f);
             });
 
@@ -83,6 +86,11 @@ namespace EASY.Tests
             login = Ui.Get<Button>(form, "button5");
             Assert.Equal("Jana", login.Text);
             Assert.False(Ui.Get<Button>(form, "button2").Visible);
+
+            // A profile with the admin role keeps the settings.
+            Ui.Run(() => Ui.Click(login), f => { Ui.Get<ComboBox>(f, "comboBoxProfil").SelectedItem = "Vedoucí"; Ui.Ok(f); });
+            Assert.Equal("Vedoucí", login.Text);
+            Assert.True(Ui.Get<Button>(form, "button2").Visible);
 
             Ui.Run(() => Ui.Click(login), f =>
             {
