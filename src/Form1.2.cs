@@ -93,19 +93,19 @@ namespace EASY
             float height = 0.00F;                                  //Výška oblasti tisku
 
             // Lucida Console is monospaced, so the separator strings give a predictable width.
-            Font fontNadpis = new Font("Lucida Console", 10, FontStyle.Bold);
-            Font fontPodnadpis = new Font("Lucida Console", 9, FontStyle.Bold);
-            Font fontText = new Font("Lucida Console", 8, FontStyle.Regular);
-            Font fontMoc = new Font("Lucida Console", 7, FontStyle.Regular);
-            Font fontPod = new Font("Lucida Console", 7, FontStyle.Regular);
-            Font fontBarcode = new Font("Lucida Console", 7, FontStyle.Regular);
+            using Font fontNadpis = new Font("Lucida Console", 10, FontStyle.Bold);
+            using Font fontPodnadpis = new Font("Lucida Console", 9, FontStyle.Bold);
+            using Font fontText = new Font("Lucida Console", 8, FontStyle.Regular);
+            using Font fontMoc = new Font("Lucida Console", 7, FontStyle.Regular);
+            using Font fontPod = new Font("Lucida Console", 7, FontStyle.Regular);
+            using Font fontBarcode = new Font("Lucida Console", 7, FontStyle.Regular);
 
             // The brush, fonts and formats are created on each page callback and serve only this
             // printout.
-            SolidBrush myBrush = new SolidBrush(System.Drawing.Color.Black);
-            StringFormat myStringFormatCenter = new StringFormat { Alignment = StringAlignment.Center };
-            StringFormat myStringFormatLeft = new StringFormat { Alignment = StringAlignment.Near };
-            StringFormat myStringFormatRight = new StringFormat { Alignment = StringAlignment.Far };
+            using SolidBrush myBrush = new SolidBrush(System.Drawing.Color.Black);
+            using StringFormat myStringFormatCenter = new StringFormat { Alignment = StringAlignment.Center };
+            using StringFormat myStringFormatLeft = new StringFormat { Alignment = StringAlignment.Near };
+            using StringFormat myStringFormatRight = new StringFormat { Alignment = StringAlignment.Far };
             string oddelovac = "";
 
             //nadpis

@@ -77,22 +77,22 @@ namespace EASY
             // limit, so each row is positioned only by y2.
             float hgt = 0; // Výška
 
-            Font header = new Font("Lucida Console", 10, FontStyle.Bold);
-            Font Identifikace = new Font("Lucida Console", 9, FontStyle.Bold);
-            Font UdajePodniku = new Font("Lucida Console", 8, FontStyle.Regular);
-            Font UdajePodnikucelulozitam = new Font("Lucida Console", 7, FontStyle.Regular);
-            Font UdajeTransakce = new Font("Lucida Console", 7, FontStyle.Regular);
-            Font Poznamkacelulozitam = new Font("Lucida Console", 7, FontStyle.Regular);
+            using Font header = new Font("Lucida Console", 10, FontStyle.Bold);
+            using Font Identifikace = new Font("Lucida Console", 9, FontStyle.Bold);
+            using Font UdajePodniku = new Font("Lucida Console", 8, FontStyle.Regular);
+            using Font UdajePodnikucelulozitam = new Font("Lucida Console", 7, FontStyle.Regular);
+            using Font UdajeTransakce = new Font("Lucida Console", 7, FontStyle.Regular);
+            using Font Poznamkacelulozitam = new Font("Lucida Console", 7, FontStyle.Regular);
 
-            SolidBrush someBrush = new SolidBrush(Color.Black);
+            using SolidBrush someBrush = new SolidBrush(Color.Black);
 
-            StringFormat strFmtCenter = new StringFormat();
+            using StringFormat strFmtCenter = new StringFormat();
             strFmtCenter.Alignment = StringAlignment.Center;
 
-            StringFormat strFmtLeft = new StringFormat();
+            using StringFormat strFmtLeft = new StringFormat();
             strFmtLeft.Alignment = StringAlignment.Near;
 
-            StringFormat strFmtRight = new StringFormat();
+            using StringFormat strFmtRight = new StringFormat();
             strFmtRight.Alignment = StringAlignment.Far;
 
             string otherThings = "";

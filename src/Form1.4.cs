@@ -33,22 +33,22 @@ namespace EASY
             // the given width and is never clipped from below.
             float height = 0;
 
-            Font font_header = new Font("Lucida Console", tisk80mm ? 12 : 10, FontStyle.Bold);
-            Font font_title2 = new Font("Lucida Console", tisk80mm ? 10 : 9, FontStyle.Bold);
-            Font font3_normal = new Font("Lucida Console", tisk80mm ? 9 : 8, FontStyle.Regular);
-            Font font4_small = new Font("Lucida Console", tisk80mm ? 8 : 7, FontStyle.Regular);
-            Font font5_plstik = new Font("Lucida Console", tisk80mm ? 7 : 7, FontStyle.Regular);
-            Font font6_plstik = new Font("Lucida Console", tisk80mm ? 6 : 7, FontStyle.Regular);
+            using Font font_header = new Font("Lucida Console", tisk80mm ? 12 : 10, FontStyle.Bold);
+            using Font font_title2 = new Font("Lucida Console", tisk80mm ? 10 : 9, FontStyle.Bold);
+            using Font font3_normal = new Font("Lucida Console", tisk80mm ? 9 : 8, FontStyle.Regular);
+            using Font font4_small = new Font("Lucida Console", tisk80mm ? 8 : 7, FontStyle.Regular);
+            using Font font5_plstik = new Font("Lucida Console", tisk80mm ? 7 : 7, FontStyle.Regular);
+            using Font font6_plstik = new Font("Lucida Console", tisk80mm ? 6 : 7, FontStyle.Regular);
 
-            SolidBrush drawBrush = new SolidBrush(Color.Black);
+            using SolidBrush drawBrush = new SolidBrush(Color.Black);
 
-            StringFormat drawFormat = new StringFormat();
+            using StringFormat drawFormat = new StringFormat();
             drawFormat.Alignment = StringAlignment.Center;
 
-            StringFormat drawFormat2 = new StringFormat();
+            using StringFormat drawFormat2 = new StringFormat();
             drawFormat2.Alignment = StringAlignment.Near;
 
-            StringFormat drawFormat3 = new StringFormat();
+            using StringFormat drawFormat3 = new StringFormat();
             drawFormat3.Alignment = StringAlignment.Far;
 
             string s;
@@ -303,7 +303,7 @@ namespace EASY
            // The frame starts 5 units above y and is 30 units tall, so it encloses the two centred
            // lines drawn next. It is inset 20 units on each side, for example 235 wide on 80 mm
            // paper. Its height is fixed, so it does not grow with font size.
-           e.Graphics.DrawRectangle(new Pen(Brushes.Black), x+20, y-5, width-40, 30);
+           e.Graphics.DrawRectangle(Pens.Black, x+20, y-5, width-40, 30);
            s = "Pokladní aplikace EASY";
            e.Graphics.DrawString(s, font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat);
             y = y + e.Graphics.MeasureString(s, font5_plstik).Height;
@@ -359,15 +359,15 @@ namespace EASY
             float width = tisk80mm ? 275 : 185;
             float height = 0;
 
-            Font font_title2 = new Font("Lucida Console", 9, FontStyle.Bold);
-            Font font5_plstik = new Font("Lucida Console", 7, FontStyle.Regular);
+            using Font font_title2 = new Font("Lucida Console", 9, FontStyle.Bold);
+            using Font font5_plstik = new Font("Lucida Console", 7, FontStyle.Regular);
 
-            SolidBrush drawBrush = new SolidBrush(Color.Black);
+            using SolidBrush drawBrush = new SolidBrush(Color.Black);
 
-            StringFormat drawFormat = new StringFormat();
+            using StringFormat drawFormat = new StringFormat();
             drawFormat.Alignment = StringAlignment.Center;
 
-            StringFormat drawFormat2 = new StringFormat();
+            using StringFormat drawFormat2 = new StringFormat();
             drawFormat2.Alignment = StringAlignment.Near;
 
             string s = "";
@@ -377,7 +377,7 @@ namespace EASY
             // works because every line here fits on a single row.
             y = y + e.Graphics.MeasureString("CHYBA", font_title2).Height;
             e.Graphics.DrawString("ZKONTROLUJTE", font_title2, drawBrush, new RectangleF(x, y, width, height), drawFormat);
-            y = y + e.Graphics.MeasureString("CHYBA", font5_plstik).Height;
+            y = y + e.Graphics.MeasureString("CHYBA", font_title2).Height;
             s = tisk80mm ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐";
             e.Graphics.DrawString(s, font_title2, drawBrush, new RectangleF(x, y, width, height), drawFormat);
             y = y + e.Graphics.MeasureString(s, font_title2).Height;
@@ -408,7 +408,7 @@ namespace EASY
             s = "EET modul EASY";
             // This frame starts 10 units above y and is 40 units tall, enclosing the two footer
             // lines that follow.
-            e.Graphics.DrawRectangle(new Pen(Brushes.Black), x + 20, y - 10, width - 40, 40);
+            e.Graphics.DrawRectangle(Pens.Black, x + 20, y - 10, width - 40, 40);
             e.Graphics.DrawString(s, font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat);
             y = y + e.Graphics.MeasureString(s, font5_plstik).Height;
             s = "Vzorová firma";
@@ -435,15 +435,15 @@ namespace EASY
             float width = tisk80mm ? 275 : 185;
             float height = 0;
 
-            Font font_title2 = new Font("Lucida Console", 9, FontStyle.Bold);
-            Font font5_plstik = new Font("Lucida Console", 7, FontStyle.Regular);
+            using Font font_title2 = new Font("Lucida Console", 9, FontStyle.Bold);
+            using Font font5_plstik = new Font("Lucida Console", 7, FontStyle.Regular);
 
-            SolidBrush drawBrush = new SolidBrush(Color.Black);
+            using SolidBrush drawBrush = new SolidBrush(Color.Black);
 
-            StringFormat drawFormat = new StringFormat();
+            using StringFormat drawFormat = new StringFormat();
             drawFormat.Alignment = StringAlignment.Center;
 
-            StringFormat drawFormat2 = new StringFormat();
+            using StringFormat drawFormat2 = new StringFormat();
             drawFormat2.Alignment = StringAlignment.Near;
 
             string s = "";
@@ -473,7 +473,7 @@ namespace EASY
             y = y + e.Graphics.MeasureString(s, font_title2).Height;
 
             s = "EET modul EASY";
-            e.Graphics.DrawRectangle(new Pen(Brushes.Black), x + 20, y - 10, width - 40, 40);
+            e.Graphics.DrawRectangle(Pens.Black, x + 20, y - 10, width - 40, 40);
             e.Graphics.DrawString(s, font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat);
             y = y + e.Graphics.MeasureString(s, font5_plstik).Height;
             s = "Vzorová firma";

@@ -20,18 +20,18 @@ namespace EASY
             // The width is 275 for the 80 mm roll and 185 otherwise. Height 0 lets DrawString
             // extend downward without clipping, so y must be advanced manually after every row.
             float x = 0; float y = 3.0F; float width = (UZKA ? 275 : 185); float height = 0.0F;
-            Font fontBig = new Font("Lucida Console", (float)(UZKA ? 12 : 10), FontStyle.Bold);
-            Font fontMid = new Font("Lucida Console", (float)(UZKA ? 10 : 9), FontStyle.Bold);
-            Font fontSmall = new Font("Lucida Console", (float)(UZKA ? 9 : 8), FontStyle.Regular);
-            Font fontSmalls = new Font("Lucida Console", (float)(UZKA ? 8 : 7), FontStyle.Regular);
-            Font fontSmallsx = new Font("Lucida Console", (float)(UZKA ? 7 : 7), FontStyle.Regular);
-            Font fontSmallsxx = new Font("Lucida Console", (float)(UZKA ? 6 : 7), FontStyle.Regular);
-            SolidBrush drawBrush = new SolidBrush(Color.Black);
-            StringFormat formatCenter = new StringFormat();
+            using Font fontBig = new Font("Lucida Console", (float)(UZKA ? 12 : 10), FontStyle.Bold);
+            using Font fontMid = new Font("Lucida Console", (float)(UZKA ? 10 : 9), FontStyle.Bold);
+            using Font fontSmall = new Font("Lucida Console", (float)(UZKA ? 9 : 8), FontStyle.Regular);
+            using Font fontSmalls = new Font("Lucida Console", (float)(UZKA ? 8 : 7), FontStyle.Regular);
+            using Font fontSmallsx = new Font("Lucida Console", (float)(UZKA ? 7 : 7), FontStyle.Regular);
+            using Font fontSmallsxx = new Font("Lucida Console", (float)(UZKA ? 6 : 7), FontStyle.Regular);
+            using SolidBrush drawBrush = new SolidBrush(Color.Black);
+            using StringFormat formatCenter = new StringFormat();
             formatCenter.Alignment = StringAlignment.Center;
-            StringFormat formatLeft = new StringFormat();
+            using StringFormat formatLeft = new StringFormat();
             formatLeft.Alignment = StringAlignment.Near;
-            StringFormat formatRight = new StringFormat();
+            using StringFormat formatRight = new StringFormat();
             formatRight.Alignment = StringAlignment.Far;
             String lineT = "";
             lineT = "Pokladna: " + forPrint.Setting_ID_POKLADNY; e.Graphics.DrawString(lineT, fontSmalls, drawBrush, new RectangleF(x, y, width, height), formatLeft); y += e.Graphics.MeasureString(lineT, fontSmalls).Height;
@@ -118,7 +118,7 @@ namespace EASY
             lineT = "\n"; e.Graphics.DrawString(lineT, fontMid, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontMid).Height;
             // The frame starts 5 units above the current y and is 30 high, sized to surround the
             // two centred lines that follow. It is inset 20 units on each side.
-            e.Graphics.DrawRectangle(new Pen(Brushes.Black), x + 20, y - 5, width - 40, 30);
+            e.Graphics.DrawRectangle(Pens.Black, x + 20, y - 5, width - 40, 30);
             lineT = "Pokladní aplikace EASY"; e.Graphics.DrawString(lineT, fontSmallsx, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontSmallsx).Height;
             lineT = "GARROLIX STUDIO s.r.o."; e.Graphics.DrawString(lineT, fontSmallsx, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontSmallsx).Height;
             lineT = "\n"; e.Graphics.DrawString(lineT, fontMid, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontMid).Height;
@@ -145,12 +145,12 @@ namespace EASY
         {
             bool UZKA = settingsUSE.TISK80MM;
             float x = 0; float y = 3.0F; float width = (UZKA ? 275 : 185); float height = 0.0F;
-            Font fontBig = new Font("Lucida Console", 9, FontStyle.Bold);
-            Font fontSub = new Font("Lucida Console", 7, FontStyle.Regular);
-            SolidBrush drawBrush = new SolidBrush(Color.Black);
-            StringFormat formatCenter = new StringFormat();
+            using Font fontBig = new Font("Lucida Console", 9, FontStyle.Bold);
+            using Font fontSub = new Font("Lucida Console", 7, FontStyle.Regular);
+            using SolidBrush drawBrush = new SolidBrush(Color.Black);
+            using StringFormat formatCenter = new StringFormat();
             formatCenter.Alignment = StringAlignment.Center;
-            StringFormat formatLeft = new StringFormat();
+            using StringFormat formatLeft = new StringFormat();
             formatLeft.Alignment = StringAlignment.Near;
             String lineT = "";
             // y advances by the height of the fixed word "CHYBA", not the heading itself. One line
@@ -166,7 +166,7 @@ namespace EASY
             lineT = "\n\n"; e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
             // The frame is drawn first at y - 10 with height 40, so it encloses both footer lines
             // printed below it.
-            lineT = "EET modul EASY"; e.Graphics.DrawRectangle(new Pen(Brushes.Black), x + 20, y - 10, width - 40, 40); e.Graphics.DrawString(lineT, fontSub, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontSub).Height;
+            lineT = "EET modul EASY"; e.Graphics.DrawRectangle(Pens.Black, x + 20, y - 10, width - 40, 40); e.Graphics.DrawString(lineT, fontSub, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontSub).Height;
             lineT = "GARROLIX STUDIO s.r.o."; e.Graphics.DrawString(lineT, fontSub, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontSub).Height;
             lineT = "\n"; e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
 
@@ -176,12 +176,12 @@ namespace EASY
         {
             bool UZKA = settingsUSE.TISK80MM;
             float x = 0; float y = 3.0F; float width = (UZKA ? 275 : 185); float height = 0.0F;
-            Font fontBig = new Font("Lucida Console", 9, FontStyle.Bold);
-            Font fontSub = new Font("Lucida Console", 7, FontStyle.Regular);
-            SolidBrush drawBrush = new SolidBrush(Color.Black);
-            StringFormat formatCenter = new StringFormat();
+            using Font fontBig = new Font("Lucida Console", 9, FontStyle.Bold);
+            using Font fontSub = new Font("Lucida Console", 7, FontStyle.Regular);
+            using SolidBrush drawBrush = new SolidBrush(Color.Black);
+            using StringFormat formatCenter = new StringFormat();
             formatCenter.Alignment = StringAlignment.Center;
-            StringFormat formatLeft = new StringFormat();
+            using StringFormat formatLeft = new StringFormat();
             formatLeft.Alignment = StringAlignment.Near;
             String lineT = "";
             // This uses the same single-line advance as the outdated notice, based on "CHYBA" in
@@ -193,7 +193,7 @@ namespace EASY
             lineT = "\n"; e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
             lineT = (UZKA ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐"); e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
             lineT = "\n\n"; e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
-            lineT = "EET modul EASY"; e.Graphics.DrawRectangle(new Pen(Brushes.Black), x + 20, y - 10, width - 40, 40); e.Graphics.DrawString(lineT, fontSub, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontSub).Height;
+            lineT = "EET modul EASY"; e.Graphics.DrawRectangle(Pens.Black, x + 20, y - 10, width - 40, 40); e.Graphics.DrawString(lineT, fontSub, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontSub).Height;
             lineT = "GARROLIX STUDIO s.r.o."; e.Graphics.DrawString(lineT, fontSub, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontSub).Height;
             lineT = "\n"; e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
 

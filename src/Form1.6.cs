@@ -76,7 +76,7 @@ namespace EASY
             if (e.Button == MouseButtons.Left && remove != null)
             {
                 //Okno s upozorněním na budoucí odebrání položky
-                Message hlaska = new Message(this.hlaska);
+                using Message hlaska = new Message(this.hlaska);
                 // Only Cancel keeps the line; any other dialog result removes it.
                 if (hlaska.ShowDialog(this) == DialogResult.Cancel) return;
 

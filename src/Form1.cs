@@ -726,6 +726,7 @@ namespace EASY
         {
             SpravaKategorii sk = new SpravaKategorii(kategorie);
             sk.ShowDialog(this);
+            foreach (Control old in panel15.Controls.Cast<Control>().ToArray()) { Font font = old.Font; old.Dispose(); font.Dispose(); }
             panel15.Controls.Clear();
             label_kategorie.Text = kategorie.Oznaceno;
             Vypis();

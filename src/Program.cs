@@ -515,6 +515,8 @@ namespace EASY
 
         private void Vypis()
         {
+            // The old buttons are disposed, with the fonts they were given here, before they go.
+            foreach (Control old in panel15.Controls.Cast<Control>().ToArray()) { Font font = old.Font; old.Dispose(); font.Dispose(); }
             panel15.Controls.Clear();
 
             int itemcounter = 0;

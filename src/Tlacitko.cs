@@ -18,8 +18,8 @@ namespace EASY
         private string nazevPolozky;
         private double cena;
         /// <summary>
-        /// Holds the price without VAT rounded to two decimals. It is only assigned for the DPH21,
-        /// DPH15 and DPH10 rates.
+        /// Holds the price without VAT rounded to two decimals for the DPH21, DPH15 and DPH10
+        /// rates, and 0 for any other rate.
         /// </summary>
         private double cenaBezDPH;
         private DPH sazba;
@@ -73,8 +73,8 @@ namespace EASY
             barvafg = fg;
             this.kalkulacka = kalkulacka;
 
-            // Same derivation as in the constructor. A rate outside the three cases leaves the
-            // earlier value of cenaBezDPH in place.
+            // Same derivation as in the constructor. A rate outside the three cases gets 0, as a
+            // new button with that rate has.
             switch(sazba)
             {
                 case DPH.DPH21:
@@ -85,6 +85,9 @@ namespace EASY
                     break;
                 case DPH.DPH10:
                     this.cenaBezDPH = double.Parse(string.Format("{0:0.00}", (cena / 1.1)));
+                    break;
+                default:
+                    this.cenaBezDPH = 0;
                     break;
             }
 

@@ -87,12 +87,12 @@ namespace EASY
 
             Graphics g = e.Graphics;
             float y = 3, width = tisk80mm ? 275 : 185;
-            Font fontPodnadpis = new Font("Lucida Console", 9, FontStyle.Bold);
-            Font fontText = new Font("Lucida Console", 8, FontStyle.Regular);
-            SolidBrush brush = new SolidBrush(Color.Black);
-            StringFormat center = new StringFormat { Alignment = StringAlignment.Center };
-            StringFormat left = new StringFormat { Alignment = StringAlignment.Near };
-            StringFormat right = new StringFormat { Alignment = StringAlignment.Far };
+            using Font fontPodnadpis = new Font("Lucida Console", 9, FontStyle.Bold);
+            using Font fontText = new Font("Lucida Console", 8, FontStyle.Regular);
+            using SolidBrush brush = new SolidBrush(Color.Black);
+            using StringFormat center = new StringFormat { Alignment = StringAlignment.Center };
+            using StringFormat left = new StringFormat { Alignment = StringAlignment.Near };
+            using StringFormat right = new StringFormat { Alignment = StringAlignment.Far };
             string oddelovac = tisk80mm ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐";
 
             //jeden řádek textu; posun o výšku měřeného textu (jako v PrintAktualiniMesic)
