@@ -2,13 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using MaterialSkin;
-using System.Net.Mail;
 using System.Drawing.Printing;
-using System.Reflection.Emit;
-using System.Net.Cache;
-using System.Net.Http;
-using System.Net.Http.Headers;
 
 namespace EASY
 {

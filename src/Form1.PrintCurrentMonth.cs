@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using Bunifu.Framework.UI;
-using MaterialSkin;
-using EETCore;
-using System.Net.Http;
 
 namespace EASY
 {

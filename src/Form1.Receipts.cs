@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using EETCore;
-using System.Security.Cryptography;
-using MaterialSkin;
-using MaterialSkin.Controls;
 using System.Drawing;
 using System.Drawing.Printing;
 

@@ -6,11 +6,7 @@ using System.Windows.Forms;
 using EETCore;
 using EASY.Properties;
 using Bunifu.Framework.UI;
-using static System.Windows.Forms.ListViewItem;
-using System.Xml.Linq;
-using System.Xml.Serialization;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Drawing.Printing;
 
 namespace EASY

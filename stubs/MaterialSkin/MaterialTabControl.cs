@@ -4,10 +4,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace MaterialSkin
-{
-}
-
 namespace MaterialSkin.Controls
 {
     public class MaterialTabControl : TabControl
