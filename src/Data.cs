@@ -25,12 +25,10 @@ namespace EASY
 
         public void VlozZaznam(double cena, string idkategorie, string nazevkategorie, DPH sazba, int prefix)
         {
-            int index;
-
             // A category row is keyed by IDkategorie together with Prefix, so the same category
             // under two prefixes is kept as two rows. A null ID is looked up as the empty string
             // that TrzbaPolozka stores for it.
-            index = seznam.FindIndex(pre => pre.IDkategorie.Equals(idkategorie ?? "") && pre.Prefix == prefix);
+            int index = seznam.FindIndex(pre => pre.IDkategorie.Equals(idkategorie ?? "") && pre.Prefix == prefix);
 
             if (index == -1)
             {
@@ -48,9 +46,7 @@ namespace EASY
         /// </summary>
         public bool OdstranZaznam(double cena, DPH sazba, string idkategorie, int prefix)
         {
-            int index;
-
-            index = seznam.FindIndex(pre => pre.IDkategorie.Equals(idkategorie ?? "") && pre.Prefix == prefix);
+            int index = seznam.FindIndex(pre => pre.IDkategorie.Equals(idkategorie ?? "") && pre.Prefix == prefix);
 
             if (index >= 0)
             {

@@ -14,12 +14,10 @@ namespace EASY
             // The width is 275 for the 80 mm roll and 185 otherwise. Height 0 lets DrawString
             // extend downward without clipping, so y must be advanced manually after every row.
             float x = 0; float y = 3.0F; float width = (UZKA ? 275 : 185); float height = 0.0F;
-            using Font fontBig = new Font("Lucida Console", (float)(UZKA ? 12 : 10), FontStyle.Bold);
-            using Font fontMid = new Font("Lucida Console", (float)(UZKA ? 10 : 9), FontStyle.Bold);
-            using Font fontSmall = new Font("Lucida Console", (float)(UZKA ? 9 : 8), FontStyle.Regular);
-            using Font fontSmalls = new Font("Lucida Console", (float)(UZKA ? 8 : 7), FontStyle.Regular);
-            using Font fontSmallsx = new Font("Lucida Console", (float)(UZKA ? 7 : 7), FontStyle.Regular);
-            using Font fontSmallsxx = new Font("Lucida Console", (float)(UZKA ? 6 : 7), FontStyle.Regular);
+            using Font fontBig = new Font("Lucida Console", UZKA ? 12 : 10, FontStyle.Bold);
+            using Font fontMid = new Font("Lucida Console", UZKA ? 10 : 9, FontStyle.Bold);
+            using Font fontSmalls = new Font("Lucida Console", UZKA ? 8 : 7, FontStyle.Regular);
+            using Font fontSmallsx = new Font("Lucida Console", 7, FontStyle.Regular);
             using SolidBrush drawBrush = new SolidBrush(Color.Black);
             using StringFormat formatCenter = new StringFormat();
             formatCenter.Alignment = StringAlignment.Center;
@@ -27,8 +25,7 @@ namespace EASY
             formatLeft.Alignment = StringAlignment.Near;
             using StringFormat formatRight = new StringFormat();
             formatRight.Alignment = StringAlignment.Far;
-            String lineT = "";
-            lineT = "Pokladna: " + forPrint.Setting_ID_POKLADNY; e.Graphics.DrawString(lineT, fontSmalls, drawBrush, new RectangleF(x, y, width, height), formatLeft); y += e.Graphics.MeasureString(lineT, fontSmalls).Height;
+            String lineT = "Pokladna: " + forPrint.Setting_ID_POKLADNY; e.Graphics.DrawString(lineT, fontSmalls, drawBrush, new RectangleF(x, y, width, height), formatLeft); y += e.Graphics.MeasureString(lineT, fontSmalls).Height;
             lineT = "Provozovna: " + forPrint.Setting_ID_PROVOZOVNY; e.Graphics.DrawString(lineT, fontSmalls, drawBrush, new RectangleF(x, y, width, height), formatLeft); y += e.Graphics.MeasureString(lineT, fontSmalls).Height;
             lineT = "Číslo účtenky: " + forPrint.IDPrinted; e.Graphics.DrawString(lineT, fontSmalls, drawBrush, new RectangleF(x, y, width, height), formatLeft); y += e.Graphics.MeasureString(lineT, fontSmalls).Height;
             // DateTime.Parse throws on a date string it cannot read, which aborts the page print.
@@ -144,12 +141,9 @@ namespace EASY
             using SolidBrush drawBrush = new SolidBrush(Color.Black);
             using StringFormat formatCenter = new StringFormat();
             formatCenter.Alignment = StringAlignment.Center;
-            using StringFormat formatLeft = new StringFormat();
-            formatLeft.Alignment = StringAlignment.Near;
-            String lineT = "";
             // y advances by the height of the fixed word "CHYBA", not the heading itself. One line
             // of fontBig is assumed, so a heading that wraps would overlap the next row.
-            lineT = "MÁTE ZASTARALOU VERZI"; e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString("CHYBA", fontBig).Height;
+            String lineT = "MÁTE ZASTARALOU VERZI"; e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString("CHYBA", fontBig).Height;
             lineT = (UZKA ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐"); e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
             lineT = "\n"; e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
             lineT = "\n"; e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
@@ -175,12 +169,9 @@ namespace EASY
             using SolidBrush drawBrush = new SolidBrush(Color.Black);
             using StringFormat formatCenter = new StringFormat();
             formatCenter.Alignment = StringAlignment.Center;
-            using StringFormat formatLeft = new StringFormat();
-            formatLeft.Alignment = StringAlignment.Near;
-            String lineT = "";
             // This uses the same single-line advance as the outdated notice, based on "CHYBA" in
             // fontBig.
-            lineT = "VAŠE VERZE JE AKTUÁLNÍ"; e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString("CHYBA", fontBig).Height;
+            String lineT = "VAŠE VERZE JE AKTUÁLNÍ"; e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString("CHYBA", fontBig).Height;
             lineT = (UZKA ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐"); e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
             lineT = "\n"; e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
             lineT = hlaskaVerze; e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;

@@ -89,12 +89,8 @@ namespace EASY
             float height = 0.00F;                                  //Výška oblasti tisku
 
             // Lucida Console is monospaced, so the separator strings give a predictable width.
-            using Font fontNadpis = new Font("Lucida Console", 10, FontStyle.Bold);
             using Font fontPodnadpis = new Font("Lucida Console", 9, FontStyle.Bold);
             using Font fontText = new Font("Lucida Console", 8, FontStyle.Regular);
-            using Font fontMoc = new Font("Lucida Console", 7, FontStyle.Regular);
-            using Font fontPod = new Font("Lucida Console", 7, FontStyle.Regular);
-            using Font fontBarcode = new Font("Lucida Console", 7, FontStyle.Regular);
 
             // The brush, fonts and formats are created on each page callback and serve only this
             // printout.

@@ -77,12 +77,8 @@ namespace EASY
             // limit, so each row is positioned only by y2.
             float hgt = 0; // Výška
 
-            using Font header = new Font("Lucida Console", 10, FontStyle.Bold);
             using Font Identifikace = new Font("Lucida Console", 9, FontStyle.Bold);
             using Font UdajePodniku = new Font("Lucida Console", 8, FontStyle.Regular);
-            using Font UdajePodnikucelulozitam = new Font("Lucida Console", 7, FontStyle.Regular);
-            using Font UdajeTransakce = new Font("Lucida Console", 7, FontStyle.Regular);
-            using Font Poznamkacelulozitam = new Font("Lucida Console", 7, FontStyle.Regular);
 
             using SolidBrush someBrush = new SolidBrush(Color.Black);
 

@@ -37,7 +37,7 @@ namespace EASY
             using Font font_title2 = new Font("Lucida Console", tisk80mm ? 10 : 9, FontStyle.Bold);
             using Font font3_normal = new Font("Lucida Console", tisk80mm ? 9 : 8, FontStyle.Regular);
             using Font font4_small = new Font("Lucida Console", tisk80mm ? 8 : 7, FontStyle.Regular);
-            using Font font5_plstik = new Font("Lucida Console", tisk80mm ? 7 : 7, FontStyle.Regular);
+            using Font font5_plstik = new Font("Lucida Console", 7, FontStyle.Regular);
             using Font font6_plstik = new Font("Lucida Console", tisk80mm ? 6 : 7, FontStyle.Regular);
 
             using SolidBrush drawBrush = new SolidBrush(Color.Black);
@@ -163,7 +163,7 @@ namespace EASY
                     // On 80 mm paper the item text and the amount share one row. On 58 mm paper
                     // the amount moves to the next row so a long item text is not overwritten.
                     if (!tisk80mm) y = y + e.Graphics.MeasureString(item.Text, font5_plstik).Height;
-                    e.Graphics.DrawString("" + String.Format("{0:0.00}", item.Cena) + " Kč", font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat3);
+                    e.Graphics.DrawString(String.Format("{0:0.00}", item.Cena) + " Kč", font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat3);
                     y = y + e.Graphics.MeasureString(s, font5_plstik).Height;
 
                     // An empty rate string is shown as "0%" so the rate column is never blank.
@@ -181,7 +181,7 @@ namespace EASY
                         y = y + e.Graphics.MeasureString(item.Text, font5_plstik).Height;
                         e.Graphics.DrawString("•", font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat2);
                     }
-                    e.Graphics.DrawString("" + String.Format("{0:0.00}", item.Cena) + " Kč", font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat3);
+                    e.Graphics.DrawString(String.Format("{0:0.00}", item.Cena) + " Kč", font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat3);
                     y = y + e.Graphics.MeasureString(s, font5_plstik).Height;
                 }
 
@@ -193,19 +193,19 @@ namespace EASY
 
             s = "Mezisoučet bez DPH:";
             e.Graphics.DrawString(s, font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat2);
-            s = "" + String.Format("{0:0.00}", forPrint.Zaklad_21 + forPrint.Zaklad_15 + forPrint.Zaklad_10) + " Kč";
+            s = String.Format("{0:0.00}", forPrint.Zaklad_21 + forPrint.Zaklad_15 + forPrint.Zaklad_10) + " Kč";
             e.Graphics.DrawString(s, font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat3);
             y = y + e.Graphics.MeasureString(s, font5_plstik).Height;
 
             s = "DPH/TAX";
             e.Graphics.DrawString(s, font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat2);
-            s = "" + String.Format("{0:0.00}", forPrint.Dan_21 + forPrint.Dan_15 + forPrint.Dan_10) + " Kč";
+            s = String.Format("{0:0.00}", forPrint.Dan_21 + forPrint.Dan_15 + forPrint.Dan_10) + " Kč";
             e.Graphics.DrawString(s, font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat3);
             y = y + e.Graphics.MeasureString(s, font5_plstik).Height;
             
             s = "Mezisoučet";
             e.Graphics.DrawString(s, font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat2);
-            s = "" + String.Format("{0:0.00}", forPrint.Celkem) + " Kč";
+            s = String.Format("{0:0.00}", forPrint.Celkem) + " Kč";
             e.Graphics.DrawString(s, font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat3);
             y = y + e.Graphics.MeasureString(s, font5_plstik).Height;
 
@@ -231,24 +231,24 @@ namespace EASY
                 if (forPrint.Items.FindIndex(pre => pre.Sazba == EASY.DPH.DPH21) != -1)
                 {
                     e.Graphics.DrawString("21%", font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat2);
-                    e.Graphics.DrawString("" + String.Format("{0:0.00}", forPrint.Zaklad_21) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 42, y, width, height), drawFormat2);
-                    e.Graphics.DrawString("" + String.Format("{0:0.00}", forPrint.Dan_21) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 115, y, width, height), drawFormat2);
+                    e.Graphics.DrawString(String.Format("{0:0.00}", forPrint.Zaklad_21) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 42, y, width, height), drawFormat2);
+                    e.Graphics.DrawString(String.Format("{0:0.00}", forPrint.Dan_21) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 115, y, width, height), drawFormat2);
                     y = y + e.Graphics.MeasureString(s, font5_plstik).Height;
                 }
 
                 if (forPrint.Items.FindIndex(pre => pre.Sazba == EASY.DPH.DPH15) != -1)
                 {
                     e.Graphics.DrawString("15%", font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat2);
-                    e.Graphics.DrawString("" + String.Format("{0:0.00}", forPrint.Zaklad_15) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 42, y, width, height), drawFormat2);
-                    e.Graphics.DrawString("" + String.Format("{0:0.00}", forPrint.Dan_15) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 115, y, width, height), drawFormat2);
+                    e.Graphics.DrawString(String.Format("{0:0.00}", forPrint.Zaklad_15) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 42, y, width, height), drawFormat2);
+                    e.Graphics.DrawString(String.Format("{0:0.00}", forPrint.Dan_15) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 115, y, width, height), drawFormat2);
                     y = y + e.Graphics.MeasureString(s, font5_plstik).Height;
                 }
 
                 if (forPrint.Items.FindIndex(pre => pre.Sazba == EASY.DPH.DPH10) != -1)
                 {
                     e.Graphics.DrawString("10%", font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat2);
-                    e.Graphics.DrawString("" + String.Format("{0:0.00}", forPrint.Zaklad_10) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 42, y, width, height), drawFormat2);
-                    e.Graphics.DrawString("" + String.Format("{0:0.00}", forPrint.Dan_10) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 115, y, width, height), drawFormat2);
+                    e.Graphics.DrawString(String.Format("{0:0.00}", forPrint.Zaklad_10) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 42, y, width, height), drawFormat2);
+                    e.Graphics.DrawString(String.Format("{0:0.00}", forPrint.Dan_10) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 115, y, width, height), drawFormat2);
                     y = y + e.Graphics.MeasureString(s, font5_plstik).Height;
                 }
 
@@ -256,7 +256,7 @@ namespace EASY
                 {
                     // The zero-rate row has a base amount but no tax column.
                     e.Graphics.DrawString("0%", font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat2);
-                    e.Graphics.DrawString("" + String.Format("{0:0.00}", forPrint.Zaklad_nepod_DPH) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 42, y, width, height), drawFormat2);
+                    e.Graphics.DrawString(String.Format("{0:0.00}", forPrint.Zaklad_nepod_DPH) + " Kč", font5_plstik, drawBrush, new RectangleF(x + 42, y, width, height), drawFormat2);
                     y = y + e.Graphics.MeasureString(s, font5_plstik).Height;
                 }
 
@@ -270,7 +270,7 @@ namespace EASY
             e.Graphics.DrawString(s, font_title2, drawBrush, new RectangleF(x, y, width, height), drawFormat2);
             // The total uses two decimals, for example 123.5 becomes "123.50 Kč". The decimal
             // separator comes from the current culture.
-            s = "" + String.Format("{0:0.00}", forPrint.Celkem) + " Kč";
+            s = String.Format("{0:0.00}", forPrint.Celkem) + " Kč";
             e.Graphics.DrawString(s, font_title2, drawBrush, new RectangleF(x, y, width, height), drawFormat3);
             y = y + e.Graphics.MeasureString(s, font_title2).Height;
 
@@ -291,7 +291,7 @@ namespace EASY
             {
                 // REZIM true prints the simplified registration mode, and false prints the normal
                 // mode.
-                s = "" + (forPrint.SOAP().REZIM ? "Zjednodušený režim" : "Běžný režim");
+                s = forPrint.SOAP().REZIM ? "Zjednodušený režim" : "Běžný režim";
                 e.Graphics.DrawString(s, font5_plstik, drawBrush, new RectangleF(x, y, width, height), drawFormat);
                 y = y + e.Graphics.MeasureString(s, font5_plstik, (int)width).Height;
             }

@@ -330,9 +330,8 @@ namespace EASY
                 case "PSTORNO":
                     {
                         Receipt originalReceipt = pokladna.VystaveneUctenky_Uctenka(ID);
-                        foreach (OnReceipt item in originalReceipt.Items)
+                        foreach (OnReceipt polozka in originalReceipt.Items)
                         {
-                            OnReceipt polozka = (OnReceipt)item;
                             // The last argument is 0 for issued receipts and 1 for registered
                             // receipts, and it selects which sales record the item is removed
                             // from. Any item not found is reported but does not stop the
@@ -360,9 +359,8 @@ namespace EASY
                         {
                             receipt.SOAP()?.Stornovat();
                             receipt.Storno("Tržba nebyla evidována a následně stornována");
-                            foreach (OnReceipt item in receipt.Items)
+                            foreach (OnReceipt polozka in receipt.Items)
                             {
-                                OnReceipt polozka = (OnReceipt)item;
                                 bool nalezenyZaznam = trzby.OdstranZaznam(receipt.DateFull, polozka.Cena, polozka.Sazba, polozka.IDKategorie, 1);
                                 if (!nalezenyZaznam)
                                 {
@@ -446,9 +444,8 @@ namespace EASY
                                 MessageBox.Show("Odpověď bude uložena!\n\n" + varovaniOdpoved + "\n\nFIK: " + fik);
                                 receipt.Storno(varovaniOdpoved + "\n\nFIK: " + fik);
 
-                                foreach (OnReceipt item in receipt.Items)
+                                foreach (OnReceipt polozka in receipt.Items)
                                 {
-                                    OnReceipt polozka = (OnReceipt)item;
                                     bool nalezenyZaznam = trzby.OdstranZaznam(receipt.DateFull, polozka.Cena, polozka.Sazba, polozka.IDKategorie, 1);
                                     if (!nalezenyZaznam)
                                     {
@@ -588,9 +585,8 @@ namespace EASY
             }
             else
             {
-                // The loop body always returns, so it runs at most once. Incomplete settings open
-                // the settings dialog and the click adds nothing.
-                while (!SettingCheck())
+                // Incomplete settings open the settings dialog and the click adds nothing.
+                if (!SettingCheck())
                 {
                     Settings();
                     return;

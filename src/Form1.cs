@@ -149,9 +149,8 @@ namespace EASY
             // the keyed price, rate and text are kept.
             if (materialTabControl1.SelectedIndex > 1) { SetLabelReceipt(); VykreslitPolozkyUctenka(receipt); }
             materialTabControl1.SelectedIndex = 0;
-            // The loop body always returns, so this acts as a single check: open settings and add
-            // nothing.
-            while (!SettingCheck())
+            // Incomplete settings open the settings dialog and nothing is added.
+            if (!SettingCheck())
             {
                 Settings();
                 return;
@@ -533,11 +532,7 @@ namespace EASY
             else
             {
                 {
-                    PrintDialog pdiag = new PrintDialog();
-
                     PrintDocument pdoc = new PrintDocument();
-
-                    pdiag.Document = pdoc;
 
                     pdoc.PrintPage += (s, ev) => PrintAktualiniMesic(s, ev);
 

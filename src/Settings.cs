@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography.X509Certificates;
-using System.Security.Cryptography;
 
 namespace EASY
 {
@@ -375,7 +374,6 @@ namespace EASY
             try
             {
                 cert = new X509Certificate2();
-                var certdata = new RSACryptoServiceProvider();
 
                 // A missing or unreadable CERTFILE throws, and control falls to the store search
                 // below. After a successful read the bytes are kept in p12 even if no certificate
