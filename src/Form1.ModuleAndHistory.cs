@@ -10,13 +10,13 @@ namespace EASY
     {
         private void PrintModulReceipt(object sender, PrintPageEventArgs e)
         {
-            bool UZKA = settingsUSE.TISK80MM;
+            bool tisk80mm = settingsUSE.TISK80MM;
             // The width is 275 for the 80 mm roll and 185 otherwise. Height 0 lets DrawString
             // extend downward without clipping, so y must be advanced manually after every row.
-            float x = 0; float y = 3.0F; float width = (UZKA ? 275 : 185); float height = 0.0F;
-            using Font fontBig = new Font("Lucida Console", UZKA ? 12 : 10, FontStyle.Bold);
-            using Font fontMid = new Font("Lucida Console", UZKA ? 10 : 9, FontStyle.Bold);
-            using Font fontSmalls = new Font("Lucida Console", UZKA ? 8 : 7, FontStyle.Regular);
+            float x = 0; float y = 3.0F; float width = (tisk80mm ? 275 : 185); float height = 0.0F;
+            using Font fontBig = new Font("Lucida Console", tisk80mm ? 12 : 10, FontStyle.Bold);
+            using Font fontMid = new Font("Lucida Console", tisk80mm ? 10 : 9, FontStyle.Bold);
+            using Font fontSmalls = new Font("Lucida Console", tisk80mm ? 8 : 7, FontStyle.Regular);
             using Font fontSmallsx = new Font("Lucida Console", 7, FontStyle.Regular);
             using SolidBrush drawBrush = new SolidBrush(Color.Black);
             using StringFormat formatCenter = new StringFormat();
@@ -29,10 +29,10 @@ namespace EASY
             lineT = "Provozovna: " + forPrint.Setting_ID_PROVOZOVNY; e.Graphics.DrawString(lineT, fontSmalls, drawBrush, new RectangleF(x, y, width, height), formatLeft); y += e.Graphics.MeasureString(lineT, fontSmalls).Height;
             lineT = "Číslo účtenky: " + forPrint.IDPrinted; e.Graphics.DrawString(lineT, fontSmalls, drawBrush, new RectangleF(x, y, width, height), formatLeft); y += e.Graphics.MeasureString(lineT, fontSmalls).Height;
             // DateTime.Parse throws on a date string it cannot read, which aborts the page print.
-            lineT = "Datum" + (UZKA ? " vystavení: " : ": ") + DateTime.Parse(forPrint.Date); e.Graphics.DrawString(lineT, fontSmalls, drawBrush, new RectangleF(x, y, width, height), formatLeft); y += e.Graphics.MeasureString(lineT, fontSmalls).Height;
+            lineT = "Datum" + (tisk80mm ? " vystavení: " : ": ") + DateTime.Parse(forPrint.Date); e.Graphics.DrawString(lineT, fontSmalls, drawBrush, new RectangleF(x, y, width, height), formatLeft); y += e.Graphics.MeasureString(lineT, fontSmalls).Height;
             // The narrow-roll and wide-roll separators use different dash characters and lengths,
             // chosen to fit each width.
-            lineT = (UZKA ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐"); e.Graphics.DrawString(lineT, fontMid, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontMid).Height;
+            lineT = (tisk80mm ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐"); e.Graphics.DrawString(lineT, fontMid, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontMid).Height;
             lineT = modulValue; e.Graphics.DrawString(modulValue, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(modulValue, fontBig).Height;
             
             // The VAT table is printed only when at least one item has a non-zero rate. A receipt
@@ -87,10 +87,10 @@ namespace EASY
                 }
             }
 
-            lineT = (UZKA ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐"); e.Graphics.DrawString(lineT, fontMid, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontMid).Height;
+            lineT = (tisk80mm ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐"); e.Graphics.DrawString(lineT, fontMid, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontMid).Height;
             lineT = "CELKEM"; e.Graphics.DrawString(lineT, fontMid, drawBrush, new RectangleF(x, y, width, height), formatLeft);
             lineT = String.Format("{0:0.00}", forPrint.Celkem) + " Kč"; e.Graphics.DrawString(lineT, fontMid, drawBrush, new RectangleF(x, y, width, height), formatRight); y += e.Graphics.MeasureString(lineT, fontMid).Height;
-            lineT = (UZKA ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐"); e.Graphics.DrawString(lineT, fontMid, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontMid).Height;
+            lineT = (tisk80mm ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐"); e.Graphics.DrawString(lineT, fontMid, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontMid).Height;
             lineT = forPrint.Setting_TEXT;
             if (lineT != null && lineT != "")
             {
@@ -134,8 +134,8 @@ namespace EASY
         }
         private void PrintModulVersion(object sender, PrintPageEventArgs e)
         {
-            bool UZKA = settingsUSE.TISK80MM;
-            float x = 0; float y = 3.0F; float width = (UZKA ? 275 : 185); float height = 0.0F;
+            bool tisk80mm = settingsUSE.TISK80MM;
+            float x = 0; float y = 3.0F; float width = (tisk80mm ? 275 : 185); float height = 0.0F;
             using Font fontBig = new Font("Lucida Console", 9, FontStyle.Bold);
             using Font fontSub = new Font("Lucida Console", 7, FontStyle.Regular);
             using SolidBrush drawBrush = new SolidBrush(Color.Black);
@@ -144,13 +144,13 @@ namespace EASY
             // y advances by the height of the fixed word "CHYBA", not the heading itself. One line
             // of fontBig is assumed, so a heading that wraps would overlap the next row.
             String lineT = "MÁTE ZASTARALOU VERZI"; e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString("CHYBA", fontBig).Height;
-            lineT = (UZKA ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐"); e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
+            lineT = (tisk80mm ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐"); e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
             lineT = "\n"; e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
             lineT = "\n"; e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
             lineT = "Stáhnete ji na http://eet.pellatix.cz/eet-modul.aspx"; e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
             lineT = "\n"; e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
             lineT = "\n"; e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
-            lineT = (UZKA ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐"); e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
+            lineT = (tisk80mm ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐"); e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
             lineT = "\n\n"; e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
             // The frame is drawn first at y - 10 with height 40, so it encloses both footer lines
             // printed below it.
@@ -162,8 +162,8 @@ namespace EASY
 
         private void PrintModulVersionOK(object sender, PrintPageEventArgs e)
         {
-            bool UZKA = settingsUSE.TISK80MM;
-            float x = 0; float y = 3.0F; float width = (UZKA ? 275 : 185); float height = 0.0F;
+            bool tisk80mm = settingsUSE.TISK80MM;
+            float x = 0; float y = 3.0F; float width = (tisk80mm ? 275 : 185); float height = 0.0F;
             using Font fontBig = new Font("Lucida Console", 9, FontStyle.Bold);
             using Font fontSub = new Font("Lucida Console", 7, FontStyle.Regular);
             using SolidBrush drawBrush = new SolidBrush(Color.Black);
@@ -172,11 +172,11 @@ namespace EASY
             // This uses the same single-line advance as the outdated notice, based on "CHYBA" in
             // fontBig.
             String lineT = "VAŠE VERZE JE AKTUÁLNÍ"; e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString("CHYBA", fontBig).Height;
-            lineT = (UZKA ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐"); e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
+            lineT = (tisk80mm ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐"); e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
             lineT = "\n"; e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
             lineT = hlaskaVerze; e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
             lineT = "\n"; e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
-            lineT = (UZKA ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐"); e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
+            lineT = (tisk80mm ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐"); e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
             lineT = "\n\n"; e.Graphics.DrawString(lineT, fontBig, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontBig).Height;
             lineT = "EET modul EASY"; e.Graphics.DrawRectangle(Pens.Black, x + 20, y - 10, width - 40, 40); e.Graphics.DrawString(lineT, fontSub, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontSub).Height;
             lineT = "GARROLIX STUDIO s.r.o."; e.Graphics.DrawString(lineT, fontSub, drawBrush, new RectangleF(x, y, width, height), formatCenter); y += e.Graphics.MeasureString(lineT, fontSub).Height;
@@ -237,7 +237,7 @@ namespace EASY
             {
                 // The list is read from its end so the newest receipt comes first. For example,
                 // with count 12 and page 1, indices 6, 5, 4, 3 and 2 are shown.
-                panel22.Controls.Add(new ItemHistorie(list[count - 1 - ((this.page * 5) + i)], "P", settingsUSE.Role()) { remove = this.ZobrazitUctenku, Anchor = ((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left | AnchorStyles.Right), Dock = DockStyle.Top });
+                panel22.Controls.Add(new ItemHistorie(list[count - 1 - ((this.page * 5) + i)], "P", settingsUSE.Role()) { zobrazitUctenku = this.ZobrazitUctenku, Anchor = ((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left | AnchorStyles.Right), Dock = DockStyle.Top });
                 // With DockStyle.Top, bringing each new item to the front keeps the insertion
                 // order top to bottom. Without it, the items would appear reversed.
                 panel22.Controls[panel22.Controls.Count - 1].BringToFront();
@@ -304,7 +304,7 @@ namespace EASY
             {
                 // Registered receipts are tagged "E" where issued ones use "P". The paging rules
                 // are the same as for issued receipts.
-                panel22.Controls.Add(new ItemHistorie(list[count - 1 - ((this.page * 5) + i)], "E", settingsUSE.Role()) { remove = this.ZobrazitUctenku, Anchor = ((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left | AnchorStyles.Right), Dock = DockStyle.Top });
+                panel22.Controls.Add(new ItemHistorie(list[count - 1 - ((this.page * 5) + i)], "E", settingsUSE.Role()) { zobrazitUctenku = this.ZobrazitUctenku, Anchor = ((AnchorStyles.Top | AnchorStyles.Bottom) | AnchorStyles.Left | AnchorStyles.Right), Dock = DockStyle.Top });
                 panel22.Controls[panel22.Controls.Count - 1].BringToFront();
             }
         }

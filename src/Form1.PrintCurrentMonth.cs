@@ -9,16 +9,16 @@ namespace EASY
     public partial class Form1 : Form
     {
         //vytiskne souhrn tržeb za aktuální měsíc
-        private void PrintAktualiniMesic(object sender, System.Drawing.Printing.PrintPageEventArgs e)
+        private void PrintAktualniMesic(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
             //nastavení šířky pro tiskárnu
             bool t80 = settingsUSE.TISK80MM;
 
             //nova instance  
-            SortedDictionary<string, double> stringKategorieTrzba = new SortedDictionary<string, double>();
+            SortedDictionary<string, double> kategorieTrzba = new SortedDictionary<string, double>();
             // A SortedDictionary keyed by the date makes the daily rows print in chronological
             // order, whatever order the entries are stored in.
-            SortedDictionary<DateTime, double> stringDenTrzba = new SortedDictionary<DateTime, double>();
+            SortedDictionary<DateTime, double> denTrzba = new SortedDictionary<DateTime, double>();
             double sumCena = 0.00;
             double sumSazba21 = 0.00;
             double sumSazba15 = 0.00;
@@ -59,14 +59,14 @@ namespace EASY
                     sumDPH10 += trzby.Seznam[indexMesic].Seznam[i].Seznam[j].DPH10;
                     
                     //výpočet tržeb dle kategorie
-                    if (!stringKategorieTrzba.ContainsKey(trzby.Seznam[indexMesic].Seznam[i].Seznam[j].IDkategorie))
-                        stringKategorieTrzba.Add(trzby.Seznam[indexMesic].Seznam[i].Seznam[j].IDkategorie, trzby.Seznam[indexMesic].Seznam[i].Seznam[j].Cena);
+                    if (!kategorieTrzba.ContainsKey(trzby.Seznam[indexMesic].Seznam[i].Seznam[j].IDkategorie))
+                        kategorieTrzba.Add(trzby.Seznam[indexMesic].Seznam[i].Seznam[j].IDkategorie, trzby.Seznam[indexMesic].Seznam[i].Seznam[j].Cena);
                     else
-                        stringKategorieTrzba[trzby.Seznam[indexMesic].Seznam[i].Seznam[j].IDkategorie] += trzby.Seznam[indexMesic].Seznam[i].Seznam[j].Cena;
+                        kategorieTrzba[trzby.Seznam[indexMesic].Seznam[i].Seznam[j].IDkategorie] += trzby.Seznam[indexMesic].Seznam[i].Seznam[j].Cena;
                 }
 
                 //přidá do SortedDictionary nový záznam
-                stringDenTrzba.Add(trzby.Seznam[indexMesic].Seznam[i].Datum.Date, sumDen);
+                denTrzba.Add(trzby.Seznam[indexMesic].Seznam[i].Datum.Date, sumDen);
             }
 
             //dopočítá do dnů, které chybí
@@ -75,8 +75,8 @@ namespace EASY
                 // Gap filling uses the calendar month of DateTime.Now, not the month selected by
                 // indexMesic. The zero rows only line up with the summed days when both refer to
                 // the same month.
-                if (!stringDenTrzba.ContainsKey(new DateTime(DateTime.Now.Year, DateTime.Now.Month, i+1)))
-                    stringDenTrzba.Add(new DateTime(DateTime.Now.Year, DateTime.Now.Month, i + 1), 0.00);
+                if (!denTrzba.ContainsKey(new DateTime(DateTime.Now.Year, DateTime.Now.Month, i+1)))
+                    denTrzba.Add(new DateTime(DateTime.Now.Year, DateTime.Now.Month, i + 1), 0.00);
             }
 
             float x = 0.00F;                                       //Startovací souřadnice X
@@ -233,7 +233,7 @@ namespace EASY
 
             // Every day of the month gets a row, including days with no takings, which print as
             // 0.00.
-            foreach (KeyValuePair<DateTime, double> item in stringDenTrzba)
+            foreach (KeyValuePair<DateTime, double> item in denTrzba)
             {
                 // The date format comes from the current culture's short date pattern.
                 e.Graphics.DrawString(item.Key.ToShortDateString(), fontText, myBrush, new RectangleF(x, y, width, height), myStringFormatLeft);
@@ -251,7 +251,7 @@ namespace EASY
             e.Graphics.DrawString("DLE KATEGORIE", fontPodnadpis, myBrush, new RectangleF(x, y, width, height), myStringFormatLeft);
             y += e.Graphics.MeasureString("trzba", fontPodnadpis).Height;
 
-            foreach (KeyValuePair<string, double> item in stringKategorieTrzba)
+            foreach (KeyValuePair<string, double> item in kategorieTrzba)
             {
                 // The category ID is turned into a display name only when printing, so the
                 // grouping above stays by ID.

@@ -16,7 +16,7 @@ namespace EASY
         /// </summary>
         private void PrintPredchoziMesic(object sender, PrintPageEventArgs e) //Nastavení printu
         {
-            bool szirina80mm = settingsUSE.TISK80MM;
+            bool tisk80mm = settingsUSE.TISK80MM;
             // Keyed by category ID, so categories print sorted by ID, not by their displayed name.
             SortedDictionary<string, Double> kategorieSingle = new SortedDictionary<string, Double>();
             // Keyed by date so the day rows print in chronological order, whatever order the
@@ -72,7 +72,7 @@ namespace EASY
             float y2 = 3;// Odkud
             // Layout width in page units, wider for 80 mm paper. Left and right aligned text in
             // the same rectangle puts the label and the amount on one row.
-            float wid = szirina80mm ? 275 : 185; // Šířka
+            float wid = tisk80mm ? 275 : 185; // Šířka
             // A zero-height layout rectangle lets DrawString lay out text without a vertical
             // limit, so each row is positioned only by y2.
             float hgt = 0; // Výška
@@ -91,7 +91,7 @@ namespace EASY
             using StringFormat strFmtRight = new StringFormat();
             strFmtRight.Alignment = StringAlignment.Far;
 
-            string otherThings = "";
+            string oddelovac = "";
 
             e.Graphics.DrawString(settingsUSE.NAZEVUCTU, Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtLeft);
             // Row height is measured from a fixed sample string, so each step advances exactly one
@@ -103,9 +103,9 @@ namespace EASY
             y2 += e.Graphics.MeasureString("dateTime", Identifikace).Height;
 
             // The separator length is chosen to span the paper width in this font.
-            otherThings = settingsUSE.TISK80MM ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐";
-            e.Graphics.DrawString(otherThings, Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtCenter);
-            y2 += e.Graphics.MeasureString(otherThings, Identifikace).Height;
+            oddelovac = settingsUSE.TISK80MM ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐";
+            e.Graphics.DrawString(oddelovac, Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtCenter);
+            y2 += e.Graphics.MeasureString(oddelovac, Identifikace).Height;
 
             e.Graphics.DrawString("Tržba s DPH:", UdajePodniku, someBrush, new RectangleF(x, y2, wid, hgt), strFmtLeft);
             // "0.00" always gives two decimals, using the current culture's separator.
@@ -122,21 +122,21 @@ namespace EASY
             e.Graphics.DrawString("Dokladů:", UdajePodniku, someBrush, new RectangleF(x, y2, wid, hgt), strFmtLeft);
             e.Graphics.DrawString($"{pocetUctenek}", UdajePodniku, someBrush, new RectangleF(x, y2, wid, hgt), strFmtRight);
             y2 += e.Graphics.MeasureString("trzba", UdajePodniku).Height;
-            otherThings = settingsUSE.TISK80MM ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐";
-            e.Graphics.DrawString(otherThings, Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtCenter);
-            y2 += e.Graphics.MeasureString(otherThings, Identifikace).Height;
+            oddelovac = settingsUSE.TISK80MM ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐";
+            e.Graphics.DrawString(oddelovac, Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtCenter);
+            y2 += e.Graphics.MeasureString(oddelovac, Identifikace).Height;
 
             if (settingsUSE.PLATCEDPH)
             {
                 // A drawn newline works as a blank spacer line; its measured height sets the gap.
-                otherThings = "\n";
-                e.Graphics.DrawString(otherThings, Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtCenter);
-                y2 += e.Graphics.MeasureString(otherThings, Identifikace).Height;
+                oddelovac = "\n";
+                e.Graphics.DrawString(oddelovac, Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtCenter);
+                y2 += e.Graphics.MeasureString(oddelovac, Identifikace).Height;
                 e.Graphics.DrawString("ZÁKLAD a SAZBY DPH", Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtLeft);
                 y2 += e.Graphics.MeasureString("trzba", Identifikace).Height;
-                otherThings = settingsUSE.TISK80MM ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐";
-                e.Graphics.DrawString(otherThings, Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtCenter);
-                y2 += e.Graphics.MeasureString(otherThings, Identifikace).Height;
+                oddelovac = settingsUSE.TISK80MM ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐";
+                e.Graphics.DrawString(oddelovac, Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtCenter);
+                y2 += e.Graphics.MeasureString(oddelovac, Identifikace).Height;
 
                 e.Graphics.DrawString("Základ 21%:", UdajePodniku, someBrush, new RectangleF(x, y2, wid, hgt), strFmtLeft);
                 e.Graphics.DrawString($"{sazba21:0.00}" + " Kč", UdajePodniku, someBrush, new RectangleF(x, y2, wid, hgt), strFmtRight);
@@ -144,69 +144,69 @@ namespace EASY
                 e.Graphics.DrawString("DPH/TAX  21%:", UdajePodniku, someBrush, new RectangleF(x, y2, wid, hgt), strFmtLeft);
                 e.Graphics.DrawString($"{DPHsazba21:0.00}" + " Kč", UdajePodniku, someBrush, new RectangleF(x, y2, wid, hgt), strFmtRight);
                 y2 += e.Graphics.MeasureString("trzba", UdajePodniku).Height;
-                otherThings = "\n";
-                e.Graphics.DrawString(otherThings, Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtCenter);
-                y2 += e.Graphics.MeasureString(otherThings, Identifikace).Height;
+                oddelovac = "\n";
+                e.Graphics.DrawString(oddelovac, Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtCenter);
+                y2 += e.Graphics.MeasureString(oddelovac, Identifikace).Height;
                 e.Graphics.DrawString("Základ 15%:", UdajePodniku, someBrush, new RectangleF(x, y2, wid, hgt), strFmtLeft);
                 e.Graphics.DrawString($"{sazba15:0.00}" + " Kč", UdajePodniku, someBrush, new RectangleF(x, y2, wid, hgt), strFmtRight);
                 y2 += e.Graphics.MeasureString("trzba", UdajePodniku).Height;
                 e.Graphics.DrawString("DPH/TAX  15%:", UdajePodniku, someBrush, new RectangleF(x, y2, wid, hgt), strFmtLeft);
                 e.Graphics.DrawString($"{DPHsazba15:0.00}" + " Kč", UdajePodniku, someBrush, new RectangleF(x, y2, wid, hgt), strFmtRight);
                 y2 += e.Graphics.MeasureString("trzba", UdajePodniku).Height;
-                otherThings = "\n";
-                e.Graphics.DrawString(otherThings, Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtCenter);
-                y2 += e.Graphics.MeasureString(otherThings, Identifikace).Height;
+                oddelovac = "\n";
+                e.Graphics.DrawString(oddelovac, Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtCenter);
+                y2 += e.Graphics.MeasureString(oddelovac, Identifikace).Height;
                 e.Graphics.DrawString("Základ 10%:", UdajePodniku, someBrush, new RectangleF(x, y2, wid, hgt), strFmtLeft);
                 e.Graphics.DrawString($"{sazba10:0.00}" + " Kč", UdajePodniku, someBrush, new RectangleF(x, y2, wid, hgt), strFmtRight);
                 y2 += e.Graphics.MeasureString("trzba", UdajePodniku).Height;
                 e.Graphics.DrawString("DPH/TAX  10%:", UdajePodniku, someBrush, new RectangleF(x, y2, wid, hgt), strFmtLeft);
                 e.Graphics.DrawString($"{DPHsazba10:0.00}" + " Kč", UdajePodniku, someBrush, new RectangleF(x, y2, wid, hgt), strFmtRight);
                 y2 += e.Graphics.MeasureString("trzba", UdajePodniku).Height;
-                otherThings = "\n";
-                e.Graphics.DrawString(otherThings, Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtCenter);
-                y2 += e.Graphics.MeasureString(otherThings, Identifikace).Height;
+                oddelovac = "\n";
+                e.Graphics.DrawString(oddelovac, Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtCenter);
+                y2 += e.Graphics.MeasureString(oddelovac, Identifikace).Height;
                 e.Graphics.DrawString("Základ 0%:", UdajePodniku, someBrush, new RectangleF(x, y2, wid, hgt), strFmtLeft);
                 // The 0% base is whatever is left of the gross total after the taxed bases and
                 // their VAT. Example: total 1310, base 21% 1000, VAT 21% 210, no other rates,
                 // gives 1310 - (1000 + 210) = 100.
                 e.Graphics.DrawString($"{(trzba - (sazba10 + sazba15 + sazba21 + DPHsazba10 + DPHsazba15 + DPHsazba21)):0.00}" + " Kč", UdajePodniku, someBrush, new RectangleF(x, y2, wid, hgt), strFmtRight);
                 y2 += e.Graphics.MeasureString("trzba", UdajePodniku).Height;
-                otherThings = settingsUSE.TISK80MM ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐";
-                e.Graphics.DrawString(otherThings, Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtCenter);
-                y2 += e.Graphics.MeasureString(otherThings, Identifikace).Height;
+                oddelovac = settingsUSE.TISK80MM ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐";
+                e.Graphics.DrawString(oddelovac, Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtCenter);
+                y2 += e.Graphics.MeasureString(oddelovac, Identifikace).Height;
             }
 
-            otherThings = "\n";
-            e.Graphics.DrawString(otherThings, Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtCenter);
-            y2 += e.Graphics.MeasureString(otherThings, Identifikace).Height;
+            oddelovac = "\n";
+            e.Graphics.DrawString(oddelovac, Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtCenter);
+            y2 += e.Graphics.MeasureString(oddelovac, Identifikace).Height;
             e.Graphics.DrawString("TRŽBY", Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtCenter);
             y2 += e.Graphics.MeasureString("trzba", Identifikace).Height;
 
             e.Graphics.DrawString("DEN", Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtLeft);
             y2 += e.Graphics.MeasureString("trzba", Identifikace).Height;
 
-            foreach (KeyValuePair<DateTime, Double> kategoriePocet in denSingle)
+            foreach (KeyValuePair<DateTime, Double> den in denSingle)
             {
                 // ToShortDateString follows the current culture's date format.
-                e.Graphics.DrawString(kategoriePocet.Key.ToShortDateString(), UdajePodniku, someBrush, new RectangleF(x, y2, wid, hgt), strFmtLeft);
-                e.Graphics.DrawString($"{kategoriePocet.Value:0.00}" + " Kč", UdajePodniku, someBrush, new RectangleF(x, y2, wid, hgt), strFmtRight);
+                e.Graphics.DrawString(den.Key.ToShortDateString(), UdajePodniku, someBrush, new RectangleF(x, y2, wid, hgt), strFmtLeft);
+                e.Graphics.DrawString($"{den.Value:0.00}" + " Kč", UdajePodniku, someBrush, new RectangleF(x, y2, wid, hgt), strFmtRight);
                 y2 += e.Graphics.MeasureString("trzba", UdajePodniku).Height;
             }
 
-            otherThings = "\n";
-            e.Graphics.DrawString(otherThings, Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtCenter);
-            y2 += e.Graphics.MeasureString(otherThings, Identifikace).Height;
+            oddelovac = "\n";
+            e.Graphics.DrawString(oddelovac, Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtCenter);
+            y2 += e.Graphics.MeasureString(oddelovac, Identifikace).Height;
             e.Graphics.DrawString("PRODEJE", Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtCenter);
             y2 += e.Graphics.MeasureString("trzba", Identifikace).Height;
 
             e.Graphics.DrawString("DLE KATEGORIE", Identifikace, someBrush, new RectangleF(x, y2, wid, hgt), strFmtLeft);
             y2 += e.Graphics.MeasureString("trzba", Identifikace).Height;
 
-            foreach (KeyValuePair<string, Double> kategoriePocet in kategorieSingle)
+            foreach (KeyValuePair<string, Double> kategorieTrzba in kategorieSingle)
             {
                 // The category ID is turned into its display name only at print time.
-                e.Graphics.DrawString(kategorie.KategorieNazev(kategoriePocet.Key), UdajePodniku, someBrush, new RectangleF(x, y2, wid, hgt), strFmtLeft);
-                e.Graphics.DrawString($"{kategoriePocet.Value:0.00}" + " Kč", UdajePodniku, someBrush, new RectangleF(x, y2, wid, hgt), strFmtRight);
+                e.Graphics.DrawString(kategorie.KategorieNazev(kategorieTrzba.Key), UdajePodniku, someBrush, new RectangleF(x, y2, wid, hgt), strFmtLeft);
+                e.Graphics.DrawString($"{kategorieTrzba.Value:0.00}" + " Kč", UdajePodniku, someBrush, new RectangleF(x, y2, wid, hgt), strFmtRight);
                 y2 += e.Graphics.MeasureString("trzba", UdajePodniku).Height;
             }
             

@@ -375,8 +375,8 @@ namespace EASY
                         {
                             EETResponse response = new EETResponse(settingsUSE.CERT, settingsUSE.DIC);
 
-                            byte[] PkpStorno = response.CreatePKP(receipt.CreateTextPlainStorno());
-                            string bkpStorno = response.CreateBKP(PkpStorno);
+                            byte[] pkpStorno = response.CreatePKP(receipt.CreateTextPlainStorno());
+                            string bkpStorno = response.CreateBKP(pkpStorno);
                             string uuidStorno = Guid.NewGuid().ToString();
                             receipt.SOAP().Stornovat();
 
@@ -384,7 +384,7 @@ namespace EASY
                             // PKP/BKP signed over the storno plain text, and every amount negated.
                             // The first-send flag is always "1" here.
                             string odpoved = response.Send(receipt.SOAP().DATUMSTORNO, "1", uuidStorno, receipt.Setting_DIC, receipt.Setting_ID_POKLADNY, receipt.Setting_ID_PROVOZOVNY, receipt.IDPrinted,
-                                receipt.Date, string.Format("{0:0.00}", receipt.Celkem * -1).Replace(",", "."), PkpStorno, bkpStorno, receipt.SOAP().REZIM ? "1" : "0",
+                                receipt.Date, string.Format("{0:0.00}", receipt.Celkem * -1).Replace(",", "."), pkpStorno, bkpStorno, receipt.SOAP().REZIM ? "1" : "0",
                                 string.Format("{0:0.00}", receipt.Dan_21 * -1).Replace(",", "."), string.Format("{0:0.00}", receipt.Dan_15 * -1).Replace(",", "."),
                                 string.Format("{0:0.00}", receipt.Dan_10 * -1).Replace(",", "."), string.Format("{0:0.00}", receipt.Zaklad_21 * -1).Replace(",", "."), string.Format("{0:0.00}", receipt.Zaklad_15 * -1).Replace(",", "."),
                                 string.Format("{0:0.00}", receipt.Zaklad_10 * -1).Replace(",", "."), settingsUSE.PLATCEDPH ? string.Format("{0:0.00}", receipt.Zaklad_nepod_DPH * -1).Replace(",", ".") : "E", settingsUSE.SPOJENI * 1000);
@@ -520,7 +520,7 @@ namespace EASY
             {
                 if (kategorie.SeznamTlacitka[i].IDKategorie.Equals(kategorie.OznacenoID))
                 {
-                    Button button1 = new Button()
+                    Button tlacitko = new Button()
                     {
                         Name = kategorie.SeznamTlacitka[i].ID,
                         Height = 60,
@@ -532,8 +532,8 @@ namespace EASY
                         Location = new System.Drawing.Point(itemcounter * 117 + 5, rowcounter * 62 + 5),
                         FlatStyle = FlatStyle.Flat
                     };
-                    button1.Click += new EventHandler(tlacitka_Click);
-                    panel15.Controls.Add(button1);
+                    tlacitko.Click += new EventHandler(tlacitka_Click);
+                    panel15.Controls.Add(tlacitko);
 
                     // Three to a row, counted by the buttons placed.
                     itemcounter++;

@@ -534,7 +534,7 @@ namespace EASY
                 {
                     PrintDocument pdoc = new PrintDocument();
 
-                    pdoc.PrintPage += (s, ev) => PrintAktualiniMesic(s, ev);
+                    pdoc.PrintPage += (s, ev) => PrintAktualniMesic(s, ev);
 
                     pdoc.Print();
                 }
@@ -737,24 +737,24 @@ namespace EASY
 
         /// <summary>
         /// Items are stacked 40 px apart from y = 10, so the third item (index 2) sits at y = 90.
-        /// The control name is the item's index, and it is the only wiring to RemoveTicket.
+        /// The control name is the item's index; RemoveTicket finds the item by its ID.
         /// </summary>
         private void VykreslitPolozkyUctenka(List<OnReceipt> polozky)
         {
 
             panel9.Controls.Clear();
-            int height = 0;
+            int index = 0;
             int padding = 0;
          
             foreach (OnReceipt on in polozky)
             {
                 Item i = new Item(on, settingsUSE.PLATCEDPH, "Položka bude odebrána!");
                 i.remove += RemoveTicket;
-                i.Location = new System.Drawing.Point(padding + 4, (height * 40) + 10);
-                i.Name = $"{height}";
+                i.Location = new System.Drawing.Point(padding + 4, (index * 40) + 10);
+                i.Name = $"{index}";
                 panel9.Controls.Add(i);
              
-                height++;
+                index++;
             }
         }
 
@@ -764,17 +764,17 @@ namespace EASY
         private void VykreslitPolozkyUctenkaManazer(List<OnReceipt> polozky)
         {
             panel9.Controls.Clear();
-            int height = 0;
+            int index = 0;
             int padding = 0;
 
             foreach (OnReceipt on in polozky)
             {
                 Item i = new Item(on, settingsUSE.PLATCEDPH, "Položka bude odebrána!");
-                i.Location = new System.Drawing.Point(padding + 4, (height * 40) + 10);
-                i.Name = $"{height}";
+                i.Location = new System.Drawing.Point(padding + 4, (index * 40) + 10);
+                i.Name = $"{index}";
                 panel9.Controls.Add(i);
 
-                height++;
+                index++;
             }
         }
 
@@ -819,7 +819,7 @@ namespace EASY
         private void ZpracovatOdpoved(string message, Receipt rec)
         {
             Message m;
-            int start, lenght;
+            int start, delka;
             switch (message)
             {
                 //vytvoření XML
@@ -854,11 +854,11 @@ namespace EASY
                 // 14 is the length of "</eet:Odpoved>", so the substring runs from the opening tag
                 // to the end of the closing tag. For example, start 100 and closing tag at 300
                 // give length 214.
-                lenght = (message.IndexOf("</eet:Odpoved>"))-start+14;
+                delka = (message.IndexOf("</eet:Odpoved>"))-start+14;
                 // A reply without a FIK stores the whole Odpoved element as the error text, or the
                 // whole reply when it has no Odpoved element (a fault or a gateway's error page),
                 // so the caller sees a non-empty error and an empty FIK.
-                rec.SOAP().SetFIK("", start == -1 ? message : message.Substring(start, lenght));
+                rec.SOAP().SetFIK("", start == -1 ? message : message.Substring(start, delka));
                 m = new Message("Chybová odpověď!");
                 m.ShowDialog(this);
                
@@ -871,9 +871,9 @@ namespace EASY
                 if (message.Contains("<eet:Varovani"))
                 {
                      start = (message.IndexOf("<eet:Odpoved>"));
-                     lenght = (message.IndexOf("</eet:Odpoved>"))-start+14;
+                     delka = (message.IndexOf("</eet:Odpoved>"))-start+14;
                     
-                    varovani = message.Substring(start,lenght);
+                    varovani = message.Substring(start,delka);
                     m = new Message("Odpověď obsahuje varování!");
                     m.ShowDialog(this);
                 }
@@ -881,9 +881,9 @@ namespace EASY
                 // Taken again because start may have been overwritten by the warning branch above.
                 start  = (message.IndexOf(" fik=\"") + 6);
                 // Takes the 39 characters that follow the opening quote of the fik attribute.
-                var sfik = message.Substring(start, 39);
+                var fik = message.Substring(start, 39);
 
-                rec.SOAP().SetFIK(sfik, varovani);
+                rec.SOAP().SetFIK(fik, varovani);
 
             }
 

@@ -11,7 +11,7 @@ namespace EASY
     public class ItemHistorie : UserControl
     {
         public new delegate void Show(string id, string type);
-        public Show remove;
+        public Show zobrazitUctenku;
         private readonly Receipt receipt;
         private readonly string type;
         private readonly bool role;
@@ -44,18 +44,18 @@ namespace EASY
             buttonEET.Visible = type == "E" && soap != null && !fik && !receipt.IsStorno;
         }
 
-        private void Polozka_Click(object sender, EventArgs e) => remove?.Invoke(receipt.ID, type);
+        private void Polozka_Click(object sender, EventArgs e) => zobrazitUctenku?.Invoke(receipt.ID, type);
 
         private void buttonStorno_Click(object sender, EventArgs e)
         {
             if (new Message("Opravdu stornovat účtenku " + receipt.IDPrinted + "?").ShowDialog(this) != DialogResult.OK) return;
-            remove?.Invoke(receipt.ID, type == "P" ? "PSTORNO" : "ESTORNO");
+            zobrazitUctenku?.Invoke(receipt.ID, type == "P" ? "PSTORNO" : "ESTORNO");
             if (!IsDisposed) Obnovit();
         }
 
         private void buttonEET_Click(object sender, EventArgs e)
         {
-            remove?.Invoke(receipt.ID, "EET");
+            zobrazitUctenku?.Invoke(receipt.ID, "EET");
             // ZobrazitUctenku("EET") seznam znovu sestaví a tento řádek zruší
             if (!IsDisposed) Obnovit();
         }

@@ -14,7 +14,7 @@ namespace EASY
         private double vysledek;      // result so far
         private char operace;         // pending operator, '\0' = none
         private string vstup;         // number being typed, null = none
-        private readonly string tecka = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+        private readonly string oddelovac = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
 
         public double Value { get; private set; }
 
@@ -34,7 +34,7 @@ namespace EASY
             else if (k == ".")
             {
                 if (vstup == null) vstup = "0";
-                if (!vstup.Contains(tecka)) vstup += tecka;
+                if (!vstup.Contains(oddelovac)) vstup += oddelovac;
                 textBoxDisplay.Text = vstup;
             }
             else if (k == "C")
@@ -124,7 +124,7 @@ namespace EASY
             {
                 string k = klavesy[i];
                 string name = "button" + k switch { "+" => "Plus", "-" => "Minus", "*" => "Krat", "/" => "Deleno", "=" => "Rovno", "." => "Point", _ => k };
-                string text = k switch { "." => tecka, "*" => "×", "/" => "÷", _ => k };
+                string text = k switch { "." => oddelovac, "*" => "×", "/" => "÷", _ => k };
                 Color barva = char.IsDigit(k[0]) || k == "." ? Color.FromArgb(64, 64, 64) : Color.FromArgb(90, 90, 90);
                 Pridat(name, text, 12 + i % 4 * 59, 58 + i / 4 * 49, 55, barva).Click += (s, e) => Stisk(k);
             }

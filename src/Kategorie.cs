@@ -38,9 +38,9 @@ namespace EASY
             {
                 // Returns null instead of throwing when no button has this ID, so callers must
                 // check the result.
-                int ID = tlacitka.FindIndex(pre => pre.ID.Equals(id));
-                if (ID >= 0)
-                    return tlacitka[ID];
+                int index = tlacitka.FindIndex(pre => pre.ID.Equals(id));
+                if (index >= 0)
+                    return tlacitka[index];
                 else
                     return null;
             }
@@ -80,10 +80,10 @@ namespace EASY
         /// <param name="stitek">Parametr na nastavení štítku</param>
         public string SetKategorieStitek(string id, int stitek)
         {
-            int ID = kategorie.FindIndex(pre => pre.ID.Equals(id));
-            if (ID >= 0)
+            int index = kategorie.FindIndex(pre => pre.ID.Equals(id));
+            if (index >= 0)
             {
-                kategorie[ID].SetStitek(stitek);
+                kategorie[index].SetStitek(stitek);
                 return "Stitek pro kategorii byl nastaven.";
             }
             else
@@ -100,8 +100,8 @@ namespace EASY
         /// <param name="tlacitkatoo">Pokud TRUE, tak nastaví barvu i všem tlačítkům v kategorii, FALSE neovlivní barvu tlačítkům v kategorii</param>
         public string SetKategorieBG(string id, Color barva, bool tlacitkatoo)
         {
-            int ID = kategorie.FindIndex(pre => pre.ID.Equals(id));
-            if (ID >= 0)
+            int index = kategorie.FindIndex(pre => pre.ID.Equals(id));
+            if (index >= 0)
             {
                 // When the flag is set, every button whose category ID matches is recoloured
                 // before the category itself. Buttons of other categories are never touched.
@@ -117,7 +117,7 @@ namespace EASY
                 }
                 // The category colour is always changed, whether or not the buttons followed, so
                 // buttons created later without explicit colours pick up the new background.
-                kategorie[ID].SetBarvaPozadi(barva);
+                kategorie[index].SetBarvaPozadi(barva);
                 return "Barva byla změněna.";
             }
             else
@@ -132,8 +132,8 @@ namespace EASY
         /// <param name="barva">Barva textu</param>
         public string SetKategorieFG(string id, Color barva, bool tlacitkatoo)
         {
-            int ID = kategorie.FindIndex(pre => pre.ID.Equals(id));
-            if (ID >= 0)
+            int index = kategorie.FindIndex(pre => pre.ID.Equals(id));
+            if (index >= 0)
             {
                 // Same rule as for the background: buttons follow only when asked, and the
                 // category text colour is always updated.
@@ -147,7 +147,7 @@ namespace EASY
                         }
                     }
                 }
-                kategorie[ID].SetBarvaPisma(barva);
+                kategorie[index].SetBarvaPisma(barva);
                 return "Barva byla změněna.";
             }
             else
@@ -162,8 +162,8 @@ namespace EASY
         /// <param name="id">Unikátní kategorie ID</param>
         public string DeleteKategorie(string id)
         {
-            int ID = kategorie.FindIndex(pre => pre.ID.Equals(id));
-            if (ID >= 0)
+            int index = kategorie.FindIndex(pre => pre.ID.Equals(id));
+            if (index >= 0)
             {
                 // Buttons of the category are removed first so that no button is left pointing at
                 // a category ID that no longer exists.
@@ -200,16 +200,16 @@ namespace EASY
             // A button can only be created inside an existing category. The category is checked
             // before the button ID, so a missing category is reported even when the button ID is
             // also taken.
-            int ID = kategorie.FindIndex(pre => pre.ID.Equals(id_kategorie));
-            if(ID >= 0)
+            int index = kategorie.FindIndex(pre => pre.ID.Equals(id_kategorie));
+            if(index >= 0)
             {
-                int IDTlacitko = tlacitka.FindIndex(pre => pre.ID.Equals(id));
-                if(IDTlacitko == -1)
+                int indexTlacitka = tlacitka.FindIndex(pre => pre.ID.Equals(id));
+                if(indexTlacitka == -1)
                 {
                     // Colours are copied from the category at creation time. Later category colour
                     // changes reach this button only through the flag on SetKategorieBG or
                     // SetKategorieFG.
-                    tlacitka.Add(new Tlacitko(id, id_kategorie, nazev, nazevPolozky, cena, sazba, kategorie[ID].BarvaPozadi, kategorie[ID].BarvaPisma, kalkulacka));
+                    tlacitka.Add(new Tlacitko(id, id_kategorie, nazev, nazevPolozky, cena, sazba, kategorie[index].BarvaPozadi, kategorie[index].BarvaPisma, kalkulacka));
                     return "Tlačítko bylo vytvořeno.";
                 }
                 else
@@ -237,11 +237,11 @@ namespace EASY
         /// <param name="fg">Barva textu</param>
         public string CreateTlacitko(string id, string id_kategorie, string nazev, string nazevPolozky, double cena, DPH sazba, Color bg, Color fg, bool kalkulacka)
         {
-            int ID = kategorie.FindIndex(pre => pre.ID.Equals(id_kategorie));
-            if (ID >= 0)
+            int index = kategorie.FindIndex(pre => pre.ID.Equals(id_kategorie));
+            if (index >= 0)
             {
-                int IDTlacitko = tlacitka.FindIndex(pre => pre.ID.Equals(id));
-                if (IDTlacitko == -1)
+                int indexTlacitka = tlacitka.FindIndex(pre => pre.ID.Equals(id));
+                if (indexTlacitka == -1)
                 {
                     // This overload sets the colours given by the caller instead of the category's
                     // own, but it still requires the category to exist.
@@ -266,10 +266,10 @@ namespace EASY
         /// <param name="barva">Barva pozadí</param>
         public string SetTlacitkoBG(string id, Color barva)
         {
-            int ID = tlacitka.FindIndex(pre => pre.ID.Equals(id));
-            if (ID >= 0)
+            int index = tlacitka.FindIndex(pre => pre.ID.Equals(id));
+            if (index >= 0)
             {
-                tlacitka[ID].SetBarvaPozadi(barva);
+                tlacitka[index].SetBarvaPozadi(barva);
                 return "Barva byla změněna.";
             }
             else
@@ -285,10 +285,10 @@ namespace EASY
         /// <param name="barva">Barva textu</param>
         public string SetTlacitkoFG(string id, Color barva)
         {
-            int ID = tlacitka.FindIndex(pre => pre.ID.Equals(id));
-            if (ID >= 0)
+            int index = tlacitka.FindIndex(pre => pre.ID.Equals(id));
+            if (index >= 0)
             {
-                tlacitka[ID].SetBarvaPisma(barva);
+                tlacitka[index].SetBarvaPisma(barva);
                 return "Barva byla změněna.";
             }
             else
@@ -303,8 +303,8 @@ namespace EASY
         /// <param name="id">Unikátní tlačítko ID</param>
         public string DeleteTlacitko(string id)
         {
-            int ID = tlacitka.FindIndex(pre => pre.ID.Equals(id));
-            if (ID >= 0)
+            int index = tlacitka.FindIndex(pre => pre.ID.Equals(id));
+            if (index >= 0)
             {
                 // Button IDs are kept unique by the create methods, so this normally removes
                 // exactly one entry.
@@ -384,13 +384,13 @@ namespace EASY
         {
             // The category is only looked up to copy its colours. The button keeps the category ID
             // it was created with, so editing it never moves it to another category.
-            int ID = kategorie.FindIndex(pre => pre.ID.Equals(id_kategorie));
-            if (ID >= 0)
+            int index = kategorie.FindIndex(pre => pre.ID.Equals(id_kategorie));
+            if (index >= 0)
             {
-                int IDTlacitko = tlacitka.FindIndex(pre => pre.ID.Equals(id));
-                if (IDTlacitko != -1)
+                int indexTlacitka = tlacitka.FindIndex(pre => pre.ID.Equals(id));
+                if (indexTlacitka != -1)
                 {
-                    tlacitka[IDTlacitko].Zmenit(nazev, nazevPolozky, cena, sazba, kategorie[ID].BarvaPozadi, kategorie[ID].BarvaPisma, kalkulacka);
+                    tlacitka[indexTlacitka].Zmenit(nazev, nazevPolozky, cena, sazba, kategorie[index].BarvaPozadi, kategorie[index].BarvaPisma, kalkulacka);
                     return "Tlačítko bylo změněno.";
                 }
                 else
@@ -418,15 +418,15 @@ namespace EASY
         /// <param name="fg">Barva textu</param>
         public string SpravaTlacitka(string id, string id_kategorie, string nazev, string nazevPolozky, double cena, DPH sazba, Color bg, Color fg, bool kalkulacka)
         {
-            int ID = kategorie.FindIndex(pre => pre.ID.Equals(id_kategorie));
-            if (ID >= 0)
+            int index = kategorie.FindIndex(pre => pre.ID.Equals(id_kategorie));
+            if (index >= 0)
             {
-                int IDTlacitko = tlacitka.FindIndex(pre => pre.ID.Equals(id));
-                if (IDTlacitko != -1)
+                int indexTlacitka = tlacitka.FindIndex(pre => pre.ID.Equals(id));
+                if (indexTlacitka != -1)
                 {
                     // The caller's colours replace the button's colours. The category is still
                     // required to exist even though its colours are not used here.
-                    tlacitka[IDTlacitko].Zmenit(nazev, nazevPolozky, cena, sazba, bg, fg, kalkulacka);
+                    tlacitka[indexTlacitka].Zmenit(nazev, nazevPolozky, cena, sazba, bg, fg, kalkulacka);
                     return "Tlačítko bylo změněno.";
                 }
                 else
@@ -458,9 +458,9 @@ namespace EASY
             // A null ID gives an empty name instead of reaching Equals inside the lookup.
             if (id == null) return "";
 
-            int ID = kategorie.FindIndex(pre => pre.ID.Equals(id));
-            if (ID >= 0)
-                return kategorie[ID].NazevKategorie;
+            int index = kategorie.FindIndex(pre => pre.ID.Equals(id));
+            if (index >= 0)
+                return kategorie[index].NazevKategorie;
             else
                 return "";
         }

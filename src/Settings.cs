@@ -343,7 +343,7 @@ namespace EASY
                         X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
                         store.Open(OpenFlags.ReadOnly);
                         X509Certificate2Collection certs = store.Certificates;
-                        Boolean E = false;
+                        Boolean nalezeno = false;
                         foreach (X509Certificate2 c in certs)
                         {
                             // Unlike the p12 branch this loop does not stop, so the last matching
@@ -351,12 +351,12 @@ namespace EASY
                             if (c.HasPrivateKey && c.Subject.Contains(CERTTO))
                             {
                                 cert = c;
-                                E = true;
+                                nalezeno = true;
                             }
                         }
                         // A new X509Certificate2() placeholder is assigned before the search, so
                         // it must be reset to null when nothing matched.
-                        if (!E) cert = null;
+                        if (!nalezeno) cert = null;
                         store.Close();
                     }
                     catch { cert = null; }
@@ -405,19 +405,19 @@ namespace EASY
                 X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
                 store.Open(OpenFlags.ReadOnly);
                 X509Certificate2Collection certs = store.Certificates;
-                Boolean E = false;
+                Boolean nalezeno = false;
                 foreach (X509Certificate2 c in certs)
                 {
-                    // An empty CERTTO skips the store search entirely, leaving E false and cert
-                    // null.
+                    // An empty CERTTO skips the store search entirely, leaving nalezeno false and
+                    // cert null.
                     if (CERTTO == "") break;
                     if (c.HasPrivateKey && c.Subject.Contains(CERTTO))
                     {
                         cert = c;
-                        E = true;
+                        nalezeno = true;
                     }
                 }
-                if (!E) cert = null;
+                if (!nalezeno) cert = null;
                 store.Close();
             }
 
@@ -497,13 +497,13 @@ namespace EASY
                 // SN, so callers cannot tell the two cases apart.
                 account = new List<Accounts>(); return "";
             }
-            int I = account.FindIndex(pre => pre.SN.ToUpper().Equals(SN.ToUpper()));
+            int index = account.FindIndex(pre => pre.SN.ToUpper().Equals(SN.ToUpper()));
 
-            if (I != -1)
+            if (index != -1)
             {
                 // The removed account's name is returned so the caller can report or reuse it.
-                String nazev = account[I].NAZEV;
-                account.RemoveAt(I);
+                String nazev = account[index].NAZEV;
+                account.RemoveAt(index);
                 return nazev;
             }
             return "";

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 namespace EASY
 {
     /// <summary>
-    /// Výpis tržeb po měsících: přehled vybraného měsíce a jeho tisk (jako PrintAktualiniMesic).
+    /// Výpis tržeb po měsících: přehled vybraného měsíce a jeho tisk (jako PrintAktualniMesic).
     /// </summary>
     public class VypisMesice : Form
     {
@@ -95,7 +95,7 @@ namespace EASY
             using StringFormat right = new StringFormat { Alignment = StringAlignment.Far };
             string oddelovac = tisk80mm ? "-----------------------------" : "‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐‐";
 
-            //jeden řádek textu; posun o výšku měřeného textu (jako v PrintAktualiniMesic)
+            //jeden řádek textu; posun o výšku měřeného textu (jako v PrintAktualniMesic)
             void Napis(string s, Font f, StringFormat fmt, string mereni = "trzba")
             {
                 g.DrawString(s, f, brush, new RectangleF(0, y, width, 0), fmt);
