@@ -261,57 +261,56 @@ namespace EASY
         }
 
         /// <summary>
-        /// The keys are Windows key codes. Each action has a function key and a letter: F1/K, F2/M,
-        /// F3/P, F4/T, F12/V. Space adds an item, Esc is 27, Delete is 46, Backspace is 8. The
-        /// rates are Q (21), A (15) and Y (10).
+        /// Each action has a function key and a letter: F1/K, F2/M, F3/P, F4/T, F12/V. Space adds
+        /// an item; Esc, Delete and Backspace edit. The rates are Q (21), A (15) and Y (10).
         /// </summary>
         private void Form1_KeyDown(object sender, KeyEventArgs e)
         {
-            switch (e.KeyValue)
+            switch (e.KeyCode)
             {
-                case 112:
-                case 75:
+                case Keys.F1:
+                case Keys.K:
                     Kategorie_F1();
                     e.SuppressKeyPress = true;
                     break;
-                case 113:
-                case 77:
+                case Keys.F2:
+                case Keys.M:
                     Manazer_F2();
                     e.SuppressKeyPress = true;
                     break;
-                case 114:
-                case 80:
+                case Keys.F3:
+                case Keys.P:
                     Pokladna_F3();
                     e.SuppressKeyPress = true;
                     break;
-                case 115:
-                case 84:
+                case Keys.F4:
+                case Keys.T:
                     PridatText_F4();
                     e.SuppressKeyPress = true;
                     break;
-                case 123:
-                case 86:
+                case Keys.F12:
+                case Keys.V:
                     // Only the keyboard path asks for confirmation. button18 issues without
                     // asking.
                     if (MessageForm("Opravdu vystavit účtenku?") == DialogResult.OK)
                         Vystavit_F12();
                     e.SuppressKeyPress = true;
                     break;
-                case 32:
+                case Keys.Space:
                     PridatNaUctenku_SPACE();
                     e.SuppressKeyPress = true;
                     break;
-                case 27:
+                case Keys.Escape:
                     Cecko_ESC();
                     e.SuppressKeyPress = true;
                     break;
-                case 46:
+                case Keys.Delete:
                     Storno_DEL();
                     e.SuppressKeyPress = true;
                     break;
                 // Backspace drops the last digit, and the last remaining digit becomes "0". It
                 // returns early, so the digit handling below is skipped.
-                case 8: //Backspace
+                case Keys.Back:
                     if (textBoxDisplay3.Text.Length > 1)
                         textBoxDisplay3.Text = textBoxDisplay3.Text.Substring(0, textBoxDisplay3.Text.Length - 1);
                     else
@@ -319,15 +318,15 @@ namespace EASY
                     cenaPolozky = Double.Parse(textBoxDisplay3.Text);
                     DPH();
                     return;
-                case 89:
+                case Keys.Y:
                     Sazba10_Y();
                     e.SuppressKeyPress = true;
                     break;
-                case 81:
+                case Keys.Q:
                     Sazba21_Q();
                     e.SuppressKeyPress = true;
                     break;
-                case 65:
+                case Keys.A:
                     Sazba15_A();
                     e.SuppressKeyPress = true;
                     break;
@@ -337,71 +336,71 @@ namespace EASY
             // 7 characters or fewer, so 1234567 then 8 gives 12345678, and any further digit is
             // ignored.
             if (textBoxDisplay3.Text.Length <= 7) {
-                // 96–105 are the numeric keypad digits and 48–57 are the top-row digits. Both
-                // append the digit: 12 then 3 gives 12*10+3 = 123.
-                if ((e.KeyValue >= 96 && e.KeyValue <= 105) || (e.KeyValue >= 48 && e.KeyValue <= 57))
+                // The numeric keypad digits and the top-row digits both append the digit: 12 then
+                // 3 gives 12*10+3 = 123.
+                if ((e.KeyCode >= Keys.NumPad0 && e.KeyCode <= Keys.NumPad9) || (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9))
                 {
                     cenaPolozky = Double.Parse(textBoxDisplay3.Text);
-                    switch (e.KeyValue)
+                    switch (e.KeyCode)
                     {
-                        case 96:
+                        case Keys.NumPad0:
                             cenaPolozky = cenaPolozky * 10;
                             break;
-                        case 97:
+                        case Keys.NumPad1:
                             cenaPolozky = (cenaPolozky * 10) + 1;
                             break;
-                        case 98:
+                        case Keys.NumPad2:
                             cenaPolozky = (cenaPolozky * 10) + 2;
                             break;
-                        case 99:
+                        case Keys.NumPad3:
                             cenaPolozky = (cenaPolozky * 10) + 3;
                             break;
-                        case 100:
+                        case Keys.NumPad4:
                             cenaPolozky = (cenaPolozky * 10) + 4;
                             break;
-                        case 101:
+                        case Keys.NumPad5:
                             cenaPolozky = (cenaPolozky * 10) + 5;
                             break;
-                        case 102:
+                        case Keys.NumPad6:
                             cenaPolozky = (cenaPolozky * 10) + 6;
                             break;
-                        case 103:
+                        case Keys.NumPad7:
                             cenaPolozky = (cenaPolozky * 10) + 7;
                             break;
-                        case 104:
+                        case Keys.NumPad8:
                             cenaPolozky = (cenaPolozky * 10) + 8;
                             break;
-                        case 105:
+                        case Keys.NumPad9:
                             cenaPolozky = (cenaPolozky * 10) + 9;
                             break;
-                        case 48:
+                        case Keys.D0:
                             cenaPolozky = cenaPolozky * 10;
                             break;
-                        case 49:
+                        case Keys.D1:
                             cenaPolozky = (cenaPolozky * 10) + 1;
                             break;
-                        case 50:
+                        case Keys.D2:
                             cenaPolozky = (cenaPolozky * 10) + 2;
                             break;
-                        case 51:
+                        case Keys.D3:
                             cenaPolozky = (cenaPolozky * 10) + 3;
                             break;
-                        case 52:
+                        case Keys.D4:
                             cenaPolozky = (cenaPolozky * 10) + 4;
                             break;
-                        case 53:
+                        case Keys.D5:
                             cenaPolozky = (cenaPolozky * 10) + 5;
                             break;
-                        case 54:
+                        case Keys.D6:
                             cenaPolozky = (cenaPolozky * 10) + 6;
                             break;
-                        case 55:
+                        case Keys.D7:
                             cenaPolozky = (cenaPolozky * 10) + 7;
                             break;
-                        case 56:
+                        case Keys.D8:
                             cenaPolozky = (cenaPolozky * 10) + 8;
                             break;
-                        case 57:
+                        case Keys.D9:
                             cenaPolozky = (cenaPolozky * 10) + 9;
                             break;
                     }

@@ -99,7 +99,7 @@ namespace EASY
             textBoxTlacitkoNazev.Text = t?.NazevTlacitka ?? "";
             textBoxTlacitkoNazevPolozky.Text = t?.NazevPolozky ?? "";
             textBoxTlacitkoCena.Text = t?.Cena.ToString() ?? "";
-            comboBoxTlacitkoSazba.SelectedIndex = t == null ? 3 : (int)t.Sazba;
+            comboBoxTlacitkoSazba.SelectedIndex = (int)(t == null ? DPH.NUL : t.Sazba);
             checkBoxTlacitkoKalkulacka.Checked = t != null && t.Kalkulacka;
         }
 

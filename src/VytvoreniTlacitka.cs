@@ -97,7 +97,7 @@ namespace EASY
             this.comboBoxSazba = Pridat(new ComboBox(), "comboBoxSazba", 150, 185, 100);
             this.comboBoxSazba.DropDownStyle = ComboBoxStyle.DropDownList;
             this.comboBoxSazba.Items.AddRange(Sazby);
-            this.comboBoxSazba.SelectedIndex = 3;
+            this.comboBoxSazba.SelectedIndex = (int)DPH.NUL;
             this.checkBoxKalkulacka = Pridat(new CheckBox(), "checkBoxKalkulacka", 150, 220, 238, "Cenu zadat kalkulačkou");
             Button buttonOK = PridatTlacitko("buttonOK", "Vytvořit", 150, Color.Firebrick);
             buttonOK.Click += this.buttonOK_Click;
