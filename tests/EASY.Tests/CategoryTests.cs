@@ -6,7 +6,7 @@ using Xunit;
 
 namespace EASY.Tests
 {
-    /// <summary>J7 category buttons, J8 category management.</summary>
+    /// <summary>Category buttons and category management.</summary>
     public class CategoryTests : ProgramTest
     {
         private static Button Plus(Form1 form) => (Button)Ui.Get<Panel>(form, "panel15").Controls.Find("ADDTLACITKO", false)[0];

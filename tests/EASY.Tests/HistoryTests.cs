@@ -4,7 +4,7 @@ using Xunit;
 
 namespace EASY.Tests
 {
-    /// <summary>J9 receipt history, J10 cancellation of an issued receipt, J11 clear history.</summary>
+    /// <summary>Receipt history, cancelling an issued receipt, clearing the history.</summary>
     public class HistoryTests : ProgramTest
     {
         private Form1 SixReceipts()

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace EASY.Tests
 {
-    /// <summary>J3 keyed sale, J4 remove / cancel, J5 issue.</summary>
+    /// <summary>Keyed sale, removing an item and cancelling the receipt, issuing.</summary>
     public class KeyedSaleTests : ProgramTest
     {
         [Fact]

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace EASY.Tests
 {
-    /// <summary>J17 module mode: the program itself run with one argument.</summary>
+    /// <summary>Module mode: the program itself run with one argument.</summary>
     public class ModuleTests : EetTest
     {
         [Fact]

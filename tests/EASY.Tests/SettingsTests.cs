@@ -3,7 +3,7 @@ using Xunit;
 
 namespace EASY.Tests
 {
-    /// <summary>J2 settings, J13 profiles.</summary>
+    /// <summary>Settings and profiles.</summary>
     public class SettingsTests : ProgramTest
     {
         [Fact]

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace EASY.Tests
 {
-    /// <summary>J1 start, J14 accessibility, J15 about, J16 window.</summary>
+    /// <summary>Start, accessibility, about, the main window.</summary>
     public class StartTests : ProgramTest
     {
         [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace EASY.Tests
 {
-    /// <summary>J12 takings.</summary>
+    /// <summary>Takings.</summary>
     public class TakingsTests : ProgramTest
     {
         [Fact]
