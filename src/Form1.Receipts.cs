@@ -163,7 +163,7 @@ namespace EASY
         {
             // Double.Parse follows the current culture, so the display text must use the locale's
             // decimal separator or this throws.
-            double CPNV = Double.Parse(textBoxDisplay3.Text);
+            double cenaDPH = Double.Parse(textBoxDisplay3.Text);
 
             if (settingsUSE.DPHPLUS)
             {
@@ -172,13 +172,13 @@ namespace EASY
                     case EASY.DPH.DPH21:
                         // With DPHPLUS the entered price is net, so the rate is added here. For
                         // example, 100 at 21% becomes 121.
-                        CPNV = CPNV * 1.21;
+                        cenaDPH = cenaDPH * 1.21;
                         break;
                     case EASY.DPH.DPH15:
-                        CPNV = CPNV * 1.15;
+                        cenaDPH = cenaDPH * 1.15;
                         break;
                     case EASY.DPH.DPH10:
-                        CPNV = CPNV * 1.10;
+                        cenaDPH = cenaDPH * 1.10;
                         break;
                 }
             }
@@ -189,15 +189,15 @@ namespace EASY
                     DPHinfo.Text = settingsUSE.DPHPLUS ? "DPH: 21%" : "Z TOHO DPH: 21%";
                     // The VAT portion is taken back out of the gross price: 121 - 121/1.21 =
                     // 21.00.
-                    DphLabel.Text = string.Format("{0:0.00}", CPNV - CPNV / 1.21) + " Kč";
+                    DphLabel.Text = string.Format("{0:0.00}", cenaDPH - cenaDPH / 1.21) + " Kč";
                     break;
                 case EASY.DPH.DPH15:
                     DPHinfo.Text = settingsUSE.DPHPLUS ? "DPH: 15%" : "Z TOHO DPH: 15%";
-                    DphLabel.Text = string.Format("{0:0.00}", CPNV - CPNV / 1.15) + " Kč";
+                    DphLabel.Text = string.Format("{0:0.00}", cenaDPH - cenaDPH / 1.15) + " Kč";
                     break;
                 case EASY.DPH.DPH10:
                     DPHinfo.Text = settingsUSE.DPHPLUS ? "DPH: 10%" : "Z TOHO DPH: 10%";
-                    DphLabel.Text = string.Format("{0:0.00}", CPNV - CPNV / 1.10) + " Kč";
+                    DphLabel.Text = string.Format("{0:0.00}", cenaDPH - cenaDPH / 1.10) + " Kč";
                     break;
                 case EASY.DPH.NUL:
                     DPHinfo.Text = "";

@@ -59,14 +59,14 @@ namespace EASY
         /// <summary>
         /// Texts go in order: name, VAT caption, price, VAT amount.
         /// </summary>
-        public Item(string pom1, string pom2, string pom3, string pom4, string ID, string hlaska = "Položka bude odebrána!")
+        public Item(string nazev, string popisDPH, string cena, string castkaDPH, string ID, string hlaska = "Položka bude odebrána!")
         {
             InitializeComponent();
             this.hlaska = hlaska;
-            this.label0.Text = pom1;
-            this.label1.Text = pom2;
-            this.label2.Text = pom3;
-            this.label3.Text = pom4;
+            this.label0.Text = nazev;
+            this.label1.Text = popisDPH;
+            this.label2.Text = cena;
+            this.label3.Text = castkaDPH;
             this.ID = ID;
         }
 

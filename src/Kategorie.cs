@@ -194,7 +194,7 @@ namespace EASY
         /// <param name="nazev">Název zobrazený na tlačítku</param>
         /// <param name="nazevPolozky">Název zobrazený v pokladně</param>
         /// <param name="cena">Cena položky</param>
-        /// <param name="sazba">Složné parametry: DPH21,DPH15,DPH10,SAZBA_NE.<para>DPH21 = dphCena = cena / 1.21 0% = cZaklad == cCelkem</para> <para>DPH15 = dphCena = cena / 1.15 0% = cZaklad == cCelkem</para> <para>DPH10 = dphCena = cena / 1.10 0% = cZaklad == cCelkem</para> <para>DPHNE = dphCena = 0 0% = cZaklad == cCelkem</para></param>
+        /// <param name="sazba">Složné parametry: DPH21,DPH15,DPH10,NUL.<para>DPH21 = dphCena = cena / 1.21 0% = cZaklad == cCelkem</para> <para>DPH15 = dphCena = cena / 1.15 0% = cZaklad == cCelkem</para> <para>DPH10 = dphCena = cena / 1.10 0% = cZaklad == cCelkem</para> <para>NUL = dphCena = 0 0% = cZaklad == cCelkem</para></param>
         public string CreateTlacitko(string id, string id_kategorie, string nazev, string nazevPolozky, double cena, DPH sazba, bool kalkulacka)
         {
             // A button can only be created inside an existing category. The category is checked
@@ -232,7 +232,7 @@ namespace EASY
         /// <param name="nazev">Název zobrazený na tlačítku</param>
         /// <param name="nazevPolozky">Název zobrazený v pokladně</param>
         /// <param name="cena">Cena položky</param>
-        /// <param name="sazba">Složné parametry: DPH21,DPH15,DPH10,SAZBA_NE.<para>DPH21 = dphCena = cena / 1.21 0% = cZaklad == cCelkem</para> <para>DPH15 = dphCena = cena / 1.15 0% = cZaklad == cCelkem</para> <para>DPH10 = dphCena = cena / 1.10 0% = cZaklad == cCelkem</para> <para>DPHNE = dphCena = 0 0% = cZaklad == cCelkem</para></param>
+        /// <param name="sazba">Složné parametry: DPH21,DPH15,DPH10,NUL.<para>DPH21 = dphCena = cena / 1.21 0% = cZaklad == cCelkem</para> <para>DPH15 = dphCena = cena / 1.15 0% = cZaklad == cCelkem</para> <para>DPH10 = dphCena = cena / 1.10 0% = cZaklad == cCelkem</para> <para>NUL = dphCena = 0 0% = cZaklad == cCelkem</para></param>
         /// <param name="bg">Barva pozadí</param>
         /// <param name="fg">Barva textu</param>
         public string CreateTlacitko(string id, string id_kategorie, string nazev, string nazevPolozky, double cena, DPH sazba, Color bg, Color fg, bool kalkulacka)
@@ -379,7 +379,7 @@ namespace EASY
         /// <param name="nazev">Název tlačítka</param>
         /// <param name="nazevPolozky">Název položky</param>
         /// <param name="cena">Nová cena položky</param>
-        /// <param name="sazba">Složné parametry: DPH21,DPH15,DPH10,SAZBA_NE.<para>DPH21 = dphCena = cena / 1.21 0% = cZaklad == cCelkem</para> <para>DPH15 = dphCena = cena / 1.15 0% = cZaklad == cCelkem</para> <para>DPH10 = dphCena = cena / 1.10 0% = cZaklad == cCelkem</para> <para>DPHNE = dphCena = 0 0% = cZaklad == cCelkem</para></param>
+        /// <param name="sazba">Složné parametry: DPH21,DPH15,DPH10,NUL.<para>DPH21 = dphCena = cena / 1.21 0% = cZaklad == cCelkem</para> <para>DPH15 = dphCena = cena / 1.15 0% = cZaklad == cCelkem</para> <para>DPH10 = dphCena = cena / 1.10 0% = cZaklad == cCelkem</para> <para>NUL = dphCena = 0 0% = cZaklad == cCelkem</para></param>
         public string SpravaTlacitka(string id, string id_kategorie, string nazev, string nazevPolozky, double cena, DPH sazba, bool kalkulacka)
         {
             // The category is only looked up to copy its colours. The button keeps the category ID
@@ -413,7 +413,7 @@ namespace EASY
         /// <param name="nazev">Název tlačítka</param>
         /// <param name="nazevPolozky">Název položky</param>
         /// <param name="cena">Nová cena položky</param>
-        /// <param name="sazba">Složné parametry: DPH21,DPH15,DPH10,SAZBA_NE.<para>DPH21 = dphCena = cena / 1.21 0% = cZaklad == cCelkem</para> <para>DPH15 = dphCena = cena / 1.15 0% = cZaklad == cCelkem</para> <para>DPH10 = dphCena = cena / 1.10 0% = cZaklad == cCelkem</para> <para>DPHNE = dphCena = 0 0% = cZaklad == cCelkem</para></param>
+        /// <param name="sazba">Složné parametry: DPH21,DPH15,DPH10,NUL.<para>DPH21 = dphCena = cena / 1.21 0% = cZaklad == cCelkem</para> <para>DPH15 = dphCena = cena / 1.15 0% = cZaklad == cCelkem</para> <para>DPH10 = dphCena = cena / 1.10 0% = cZaklad == cCelkem</para> <para>NUL = dphCena = 0 0% = cZaklad == cCelkem</para></param>
         /// <param name="bg">Barva pozadí</param>
         /// <param name="fg">Barva textu</param>
         public string SpravaTlacitka(string id, string id_kategorie, string nazev, string nazevPolozky, double cena, DPH sazba, Color bg, Color fg, bool kalkulacka)

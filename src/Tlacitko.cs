@@ -60,7 +60,7 @@ namespace EASY
         /// <param name="nazev">Název funkce v aplikaci pokladny</param>
         /// <param name="nazevPolozky">Název zobrazený v Pokladna</param>
         /// <param name="cena">Cena za položku</param>
-        /// <param name="sazba">Složné parametry: DPH21,DPH15,DPH10,SAZBA_NE.<para> DPH21 = dphCena = cena / 1.21 0% = cZaklad == cCelkem</para> <para>DPH15 = dphCena = cena / 1.15 0% = cZaklad == cCelkem</para> <para>DPH10 = dphCena = cena / 1.10 0% = cZaklad == cCelkem </para> <para>DPHNE = dphCena = 0 0% = cZaklad == cCelkem</para ></param>
+        /// <param name="sazba">Složné parametry: DPH21,DPH15,DPH10,NUL.<para> DPH21 = dphCena = cena / 1.21 0% = cZaklad == cCelkem</para> <para>DPH15 = dphCena = cena / 1.15 0% = cZaklad == cCelkem</para> <para>DPH10 = dphCena = cena / 1.10 0% = cZaklad == cCelkem </para> <para>NUL = dphCena = 0 0% = cZaklad == cCelkem</para ></param>
         /// <param name="bg">Barva pozadí</param>
         /// <param name="fg">Barva textu</param>
         public void Zmenit(string nazev, string nazevPolozky, double cena, DPH sazba, Color bg, Color fg, bool kalkulacka)
