@@ -156,8 +156,7 @@ namespace EASY
         private void Modul(string vstup)
         {
             string[] hodnoty = vstup.Split(',');
-            System.Version verze;
-            if (hodnoty.Length == 2 && hodnoty[0] == "VERZE" && System.Version.TryParse(hodnoty[1], out verze))
+            if (hodnoty.Length == 2 && hodnoty[0] == "VERZE" && System.Version.TryParse(hodnoty[1], out System.Version verze))
             {
                 System.Version aktualni = new System.Version(Application.ProductVersion);
                 if (verze > aktualni)
